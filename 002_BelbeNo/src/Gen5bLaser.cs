@@ -1,0 +1,784 @@
+using SelraTo.Laser;
+using System;
+using System.Globalization;
+using System.IO;
+
+namespace BelbeNo
+{
+    public class Gen5bLaser : LaserCommon
+    {
+        #region Enumerations
+        private enum ReadAllOffset
+        {
+            TEC_TEMP = 0,
+            TEC_DRIVE = 5,
+            LASER_CURRENT = 10,
+            LASER_POWER = 11,
+            LASER_DIODE_V = 12,
+            RMS_VOLTAGE = 13,
+            RMS_PERCENTAGE = 14,
+            LASER_PDIODE_V = 15,
+            LED_BITS = 16,
+            LASER_OP_MODE = 17,
+            AUTOSTART_MODE = 18,
+            TEC_LASER_FAULT = 19,
+            LASER_REPETITION_RATE = 20,
+        }
+
+        private enum ReadAllSetPointsOffset
+        {
+            TEC_TEMP_SETPOINT = 0,
+            FLAGS = 5,
+            TEC_PID = 6,
+            LASER_CURRENT_SETPOINT = 21,
+            LASER_POWER_SETPOINT = 22,
+            LASER_WARMUP_CURR = 23,
+            LASER_WARMUP_DELAY = 24,
+            TEC_DELTA = 25,
+            LASER_REPETITION_RATE_SETPOINT = 26,
+            LASER_HIGH_CURRENT = 27,
+            LASER_LOW_CURRENT = 28,
+            LASER_BURST_TIME_ON = 29,
+            LASER_BURST_TIME_OFF = 30,
+            LASER_SS_CURRENT_BASE = 31,
+            LASER_SS_CURRENT_PULSE = 32,
+        }
+        #endregion
+
+        //
+        // Private Members
+        //
+        private string[] adChMap;
+        /// <summary>
+        /// Set by a GET_ADCH reply and cleared when the timer sends the follow-up requests.
+        /// </summary>
+        private bool getAdChMapEtc = false;
+        /// <summary>
+        /// Fixed channel count. A GET_ADCH_MAP reply must have exactly this many fields to be
+        /// accepted.
+        /// </summary>
+        private readonly int numOfAdChannels = 8;
+        protected float ldRKp;
+        protected float ldRKi;
+        //
+        // Constructors
+        //
+        public Gen5bLaser()
+            : this(new SerialHandler())
+        { }
+
+        /// <summary>
+        /// Every ADC channel name starts as an empty string, so the map can be indexed before the
+        /// device reports one.
+        /// </summary>
+        public Gen5bLaser(SerialHandler sh)
+            : base(sh, 5)
+        {
+            AdChMap = new string[NumOfAdChannels];
+
+            for (int i = 0; i < NumOfAdChannels; i++)
+            {
+                AdChMap[i] = "";
+            }
+        }
+
+        //
+        // Private properties
+        //
+        private string[] AdChMap
+        {
+            get
+            {
+                string[] temp;
+                lock (valueLock)
+                {
+                    temp = adChMap;
+                }
+                return temp;
+            }
+            set
+            {
+                lock (valueLock)
+                {
+                    adChMap = value;
+                }
+            }
+        }
+
+        private bool GetAdChMapEtc
+        {
+            get
+            {
+                bool temp;
+                lock (valueLock)
+                {
+                    temp = getAdChMapEtc;
+                }
+                return temp;
+            }
+            set
+            {
+                lock (valueLock)
+                {
+                    getAdChMapEtc = value;
+                }
+            }
+        }
+        private int NumOfAdChannels
+        {
+            get
+            {
+                int temp;
+                lock (valueLock)
+                {
+                    temp = numOfAdChannels;
+                }
+                return temp;
+            }
+        }
+
+        public float LdRKi
+        {
+            get 
+            {
+                float temp;
+                lock (valueLock)
+                {
+                    temp = ldRKi;
+                }
+                return temp;
+            }
+            protected set
+            {
+                lock (valueLock)
+                {
+                    ldRKi = value;
+                }
+            }
+        }
+
+        public float LdRKp
+        {
+            get
+            {
+                float temp;
+                lock (valueLock)
+                {
+                    temp = ldRKp;
+                }
+                return temp;
+            }
+            protected set
+            {
+                lock (valueLock)
+                {
+                    ldRKp = value;
+                }
+            }
+        }
+
+        //
+        // Protected methods
+        //
+        protected override void ParseGetSerialNumberResponse(string resp)
+        {
+            SerialNumber = resp;
+        }
+
+        protected void ParseGetLaserRepetitionRatePidResponse(string resp)
+        {
+            // The reply must contain exactly two space-separated fields, Kp then Ki; otherwise
+            // both values are left unchanged.
+            if (resp.Split(' ').Length == 2)
+            {
+                string[] parsedResp = resp.Split(' ');
+
+                // Both gains are written under one lock, so a reader never sees Kp from one reply
+                // paired with Ki from another.
+                lock (valueLock)
+                {
+                    float val;
+
+                    base.ParseFloatResponse(parsedResp[0], out val);
+                    ldRKp = val;
+                    base.ParseFloatResponse(parsedResp[1], out val);
+                    ldRKi = val;
+                }
+            }
+        }
+
+        protected override void ParseReadAllResponse(string resp)
+        {
+            string[] respParsed = resp.Split(' ');
+            int val;
+            int flag;
+
+            // Only a reply with exactly 21 fields is parsed; any other count leaves every reading
+            // unchanged rather than parsing a partial or shifted reply.
+            if (respParsed.Length == 21)
+            {
+                // Temperatures and drives each take tecs.Length consecutive fields starting at
+                // their offset, so the offsets of 0 and 5 assume five TECs.
+                for (int i = 0; i < tecs.Length; i++)
+                {
+                    ParseReadTempResponse(respParsed[(int)ReadAllOffset.TEC_TEMP + i], i);
+                }
+
+                for (int i = 0; i < tecs.Length; i++)
+                {
+                    ParseReadDriveResponse(respParsed[(int)ReadAllOffset.TEC_DRIVE + i], i);
+                }
+
+                ParseReadLaserCurrentResponse(respParsed[(int)ReadAllOffset.LASER_CURRENT]);
+                ParseReadLaserPowerResponse(respParsed[(int)ReadAllOffset.LASER_POWER]);
+                ParseReadLaserDiodeVoltageResponse(respParsed[(int)ReadAllOffset.LASER_DIODE_V]);
+                ParseReadRmsVoltageResponse(respParsed[(int)ReadAllOffset.RMS_VOLTAGE]);
+                ParseReadRmsPercentResponse(respParsed[(int)ReadAllOffset.RMS_PERCENTAGE]);
+                ParseReadPhotoDiodeVoltageResponse(respParsed[(int)ReadAllOffset.LASER_PDIODE_V]);
+                ParseReadLaserRepetitionRateResponse(respParsed[(int)ReadAllOffset.LASER_REPETITION_RATE]);
+
+                // LED bits and operating mode are updated only when the field parses as an
+                // integer; otherwise they keep their last values.
+                if (Int32.TryParse(respParsed[(int)ReadAllOffset.LED_BITS], out val))
+                {
+                    LedBits = val;
+                }
+
+                if (Int32.TryParse(respParsed[(int)ReadAllOffset.LASER_OP_MODE], out val))
+                {
+                    OperatingMode = val;
+                }
+                // Autostart field: 0 is constant current, 1 is constant power, 2 is constant
+                // repetition rate and 3 is burst, each setting exactly one mode flag. 4 clears all
+                // four flags. Any other value leaves the previous flags as they were.
+                if (respParsed[(int)ReadAllOffset.AUTOSTART_MODE].Equals("0"))
+                {
+                    ConstantCurrent = true;
+                    ConstantPower = false;
+                    ConstantRepetitionRate = false;
+                    BurstMode = false;
+                }
+                else if (respParsed[(int)ReadAllOffset.AUTOSTART_MODE].Equals("1"))
+                {
+                    ConstantCurrent = false;
+                    ConstantPower = true;
+                    ConstantRepetitionRate = false;
+                    BurstMode = false;
+                }
+                else if (respParsed[(int)ReadAllOffset.AUTOSTART_MODE].Equals("2"))
+                {
+                    ConstantCurrent = false;
+                    ConstantPower = false;
+                    ConstantRepetitionRate = true;
+                    BurstMode = false;
+                } 
+                else if (respParsed[(int)ReadAllOffset.AUTOSTART_MODE].Equals("3"))
+                {
+                    ConstantCurrent = false;
+                    ConstantPower = false;
+                    ConstantRepetitionRate = false;
+                    BurstMode = true;
+                } 
+                else if (respParsed[(int)ReadAllOffset.AUTOSTART_MODE].Equals("4"))
+                {
+                    ConstantCurrent = false;
+                    ConstantPower = false;
+                    ConstantRepetitionRate = false;
+                    BurstMode = false;
+                }
+
+                if (Int32.TryParse(respParsed[(int)ReadAllOffset.TEC_LASER_FAULT], out val))
+                {
+                    lock (tecs.SyncRoot)
+                    {
+                        for (int i = 0; i < tecs.Length; i++)
+                        {
+                            // Fault word layout: one 4-bit fault code per TEC starting at the low
+                            // nibble, then a 4-bit laser fault, then one run bit per TEC. With
+                            // five TECs, TEC1 is bits 0-3, TEC5 is bits 16-19, the laser fault is
+                            // bits 20-23 and the run flags start at bit 24.
+                            int f = val & 0xf;
+                            tecs[i].Fault = f;
+                            // Shifting after each TEC makes the next nibble the low one, so this
+                            // loop and the laser-fault read below must stay in this order.
+                            val >>= 4;
+                        }
+                        flag = val & 0xf;
+                        LaserFault = flag;
+                        val >>= 4;
+
+                        // After the two shifts above, bit i of the remaining value is TEC i+1's
+                        // run flag.
+                        for (int i = 0; i < tecs.Length; i++)
+                        {
+                            tecs[i].Running = ((val & (1 << i)) != 0);
+                        }
+                    }
+                }
+            }
+        }
+
+        protected override void ParseReadAllSetPointsResponse(string resp)
+        {
+            string[] respParsed = resp.Split(' ');
+            int val;
+
+            // Only a reply with exactly 33 fields is parsed: 5 temperature set points, 1 flags
+            // field, 15 PID fields (three per TEC) and 12 laser set points.
+            if (respParsed.Length == 33)
+            {
+                for (int i = 0; i < tecs.Length; i++)
+                {
+                    ParseGetTempResponse(respParsed[i + (int)ReadAllSetPointsOffset.TEC_TEMP_SETPOINT], i);
+                }
+
+                // If the flags field fails to parse, val becomes 0, so every enable flag,
+                // AutoStart, Cdrh and DirectInput is cleared.
+                Int32.TryParse(respParsed[(int)ReadAllSetPointsOffset.FLAGS], out val);
+                lock (tecs.SyncRoot)
+                {
+                    // Flag bits 0-4 enable TEC1-TEC5, bit 5 is AutoStart, bit 6 is Cdrh and bit 7
+                    // is DirectInput. For example, 0x63 enables TEC1 and TEC2 and sets AutoStart
+                    // and Cdrh.
+                    tecs[0].Enabled = (val & 0x01) != 0x0;
+                    tecs[1].Enabled = (val & 0x02) != 0x0;
+                    tecs[2].Enabled = (val & 0x04) != 0x0;
+                    tecs[3].Enabled = (val & 0x08) != 0x0;
+                    tecs[4].Enabled = (val & 0x10) != 0x0;
+                }
+                AutoStart = (val & 0x20) != 0x0;
+                Cdrh = (val & 0x40) != 0x0;
+                DirectInput = (val & 0x80) != 0x0;
+
+                for (int i = 0; i < tecs.Length; i++)
+                {
+                    // Each TEC's Kp, Ki and Kd are read from three consecutive fields starting at
+                    // 6, so TEC2 reads fields 9-11. The 6 matches ReadAllSetPointsOffset.TEC_PID.
+                    ParseGetPidResponse(respParsed, 6 + 3 * i, i);
+                }
+
+                ParseGetLaserCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_CURRENT_SETPOINT]);
+                ParseGetLaserPowerResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_POWER_SETPOINT]);
+                ParseGetWarmUpCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_WARMUP_CURR]);
+                ParseGetWarmUpTimeResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_WARMUP_DELAY]);
+                ParseGetDeltaTempResponse(respParsed[(int)ReadAllSetPointsOffset.TEC_DELTA]);
+                ParseGetLaserRepetitionRateResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_REPETITION_RATE_SETPOINT]);
+                // The low current is at offset 28 and the high current at 27. Each field is mapped
+                // by its enum value, not by the order of these calls.
+                ParseGetLowLaserCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_LOW_CURRENT]);
+                ParseGetHighLaserCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_HIGH_CURRENT]);
+                ParseGetNumberOfTicksLaserOnResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_BURST_TIME_ON]);
+                ParseGetNumberOfTicksLaserOffResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_BURST_TIME_OFF]);
+                ParseGetCurrentBaseLevelResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_SS_CURRENT_BASE]);
+                ParseGetPulseCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_SS_CURRENT_PULSE]);
+            }
+        }
+
+        protected override void ProcessResponse(CommandResponse resp)
+        {
+            // The base handler runs first; this switch only adds handling for commands specific to
+            // this device.
+            base.ProcessResponse(resp);
+
+            switch(resp.CommandId)
+            {
+                case CommandId.GET_LDRPID:
+                    ParseGetLaserRepetitionRatePidResponse(resp.Resp);
+                    break;
+
+                case CommandId.GET_ADCH:
+                    // A GET_ADCH reply schedules a channel-map and threshold fetch on the next
+                    // idle poll tick instead of sending it from the response path.
+                    GetAdChMapEtc = true;
+                    break;
+                    
+                case CommandId.GET_LDVTEC4:
+                    // The threshold counts as calibrated unless the reply contains "22620".
+                    TecLdCalibrated = !resp.Resp.Contains("22620");
+                    break;
+
+                case CommandId.GET_ADCH_MAP:
+                    // The map is replaced only when the reply has exactly one field per channel,
+                    // so a short reply keeps the previous map and SaveCommand can always index all
+                    // eight entries.
+                    if (resp.Resp.Split(' ').Length == NumOfAdChannels)
+                    {
+                        AdChMap = resp.Resp.Split(' ');
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+        }
+
+        protected override void timerComm_Tick(object sender, EventArgs e)
+        {
+            // A tick that was already queued can still arrive after the timer is disabled; this
+            // check ignores it.
+            if (!timerComm.Enabled)
+            {
+                return;
+            }
+
+            // New polls are queued only when the serial queue is empty, so a slow link skips ticks
+            // rather than piling up requests.
+            if (serialHandler.QueueSize == 0)
+            {
+                if (GetValues)
+                {
+                    SendCommand(CommandId.GET_TEC1md);
+                    SendCommand(CommandId.GET_TEC2md);
+                    SendCommand(CommandId.GET_TEC3md);
+                    SendCommand(CommandId.GET_TEC4md);
+                    SendCommand(CommandId.GET_TEC5md);
+                    SendCommand(CommandId.GET_LRF);
+                    SendCommand(CommandId.GET_MAX_LASER_REPETITION_RATE);
+                    SendCommand(CommandId.GET_LDRPID);
+                }
+
+                if (GetAdChMapEtc)
+                {
+                    // The flag is cleared before sending, so the map fetch happens once per
+                    // GET_ADCH reply rather than on every tick.
+                    GetAdChMapEtc = false;
+                    SendCommand(CommandId.GET_ADCH_MAP);
+                    SendCommand(CommandId.GET_LDVTEC4);
+                }
+
+                SendCommand(CommandId.GET_TEC1ES);
+                SendCommand(CommandId.GET_TEC2ES);
+                SendCommand(CommandId.GET_TEC3ES);
+                SendCommand(CommandId.GET_TEC4ES);
+                SendCommand(CommandId.GET_TEC5ES);
+                SendCommand(CommandId.READ_NEV);
+
+                // The base poll runs last and only on ticks that queued this class's commands.
+                base.timerComm_Tick(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Writes the current settings as a script of device commands that can be reloaded later.
+        /// Lines starting with '%' are comments. Any I/O error is returned in message with a false
+        /// result; on success, message is empty and the result is true.
+        /// </summary>
+        public override bool SaveCommand(string commandFilePath, out string message)
+        {
+            Tec[] tecs;
+
+            try
+            {
+                using (StreamWriter sw = new StreamWriter(commandFilePath))
+                {
+                    // All TEC lines below come from one snapshot taken here, so they stay
+                    // consistent even if polling updates the TECs while the file is written.
+                    tecs = GetTecs();
+
+                    sw.WriteLine("%----------------------------------------------------------------");
+                    sw.WriteLine("%");
+                    sw.WriteLine("%  Laser Driver Settings");
+                    sw.WriteLine("%");
+                    sw.WriteLine("%  Device Serial Number: {0}", SerialNumber);
+                    sw.WriteLine("%");
+                    sw.WriteLine("%  Date: {0}", DateTime.Now);
+                    sw.WriteLine("%");
+                    sw.WriteLine("%----------------------------------------------------------------");
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Set max laser diode current.");
+                    sw.WriteLine("smlc {0}", MaxLaserCurrent);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser PID settings.");
+                    sw.WriteLine("slpid {0} {1}", LdKp, LdKi);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser Repetition rate PID settings.");
+                    sw.WriteLine("slrpid {0} {1}", LdRKp, LdRKi);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Maximum laser power (mW).");
+                    sw.WriteLine("smlp {0}", MaxLaserPower);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Maximum laser repetition rate.");
+                    sw.WriteLine("smlf {0}", LaserRepetitionRateMax);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% ADC channel mapping.");
+                    // Writes all eight channel names on one line in channel order. Names never
+                    // fetched from the device stay empty, which leaves extra spaces in the line.
+                    sw.Write("sadch");
+                    for (int i = 0; i < NumOfAdChannels; i++)
+                    {
+                        sw.Write(" {0}", AdChMap[i]);
+                    }
+                    sw.WriteLine();
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser Current Set Point (A).");
+                    sw.WriteLine("slc {0}", LaserCurrentSetPoint);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser Power Set Point (mW).");
+                    sw.WriteLine("slp {0}", LaserPowerSetPoint);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser Autostart Warm Up Current Set Point (A).");
+                    sw.WriteLine("sawuc {0}", WarmUpCurrent);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Laser Warm Up Delay setting (s).");
+                    sw.WriteLine("swud {0}", WarmUpTime);
+                    sw.WriteLine();
+
+                    sw.WriteLine("% TEC delta setting (C).");
+                    // The en-US culture forces a '.' decimal separator. On a machine using a
+                    // comma, the device could otherwise read the comma as a field separator.
+                    sw.WriteLine("stdt {0}", TecsDeltaTemperature.ToString(new CultureInfo("en-US")));
+                    sw.WriteLine();
+
+                    sw.WriteLine("% TEC PID Settings.");
+                    for (int i = 0; i < tecs.Length; i++)
+                    {
+                        sw.WriteLine("spidtec{0} {1} {2} {3}",
+                            i + 1,
+                            (tecs[i].Kp).ToString(new CultureInfo("en-US")),
+                            (tecs[i].Ki).ToString(new CultureInfo("en-US")),
+                            (tecs[i].Kd).ToString(new CultureInfo("en-US"))
+                            );
+                    }
+                    sw.WriteLine();
+
+                    sw.WriteLine("% TEC Temperature Set Points (C).");
+                    for (int i = 0; i < tecs.Length; i++)
+                    {
+                        // These set points and the max-drive values below use the current culture,
+                        // unlike the PID and delta lines above.
+                        sw.WriteLine("stec" + (i + 1) + "t {0}",
+                            tecs[i].SetPoint);
+                    }
+                    sw.WriteLine();
+
+                    sw.WriteLine("% TEC Max Drive (%).");
+                    for (int i = 0; i < tecs.Length; i++)
+                    {
+                        sw.WriteLine("st" + (i + 1) + "md {0}", tecs[i].MaxDrive);
+                    }
+                    sw.WriteLine();
+
+                    sw.WriteLine("% TEC Enabled States.");
+                    for (int i = 0; i < tecs.Length; i++)
+                    {
+                        // Emits "etecN" or "dtecN", matching the ENABLE_TEC and DISABLE_TEC
+                        // commands registered below.
+                        sw.WriteLine("{0}tec" + (i + 1),
+                            tecs[i].Enabled ? 'e' : 'd'
+                        );
+                    }
+                    sw.WriteLine();
+
+                    sw.WriteLine("% CDRH (Key Switch) Enabled State (dks = disabled, eks = enabled).");
+                    sw.WriteLine(Cdrh ? "eks" : "dks");
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Direct Input Enabled State (d5vdis = disabled, e5vdis = enabled).");
+                    sw.WriteLine(DirectInput ? "e5vdis" : "d5vdis");
+                    sw.WriteLine();
+
+                    sw.WriteLine("% Autostart Enabled State (da = disabled, ea = enabled).");
+                    sw.WriteLine(AutoStart ? "ea" : "da");
+                    sw.WriteLine();
+                    sw.WriteLine();
+
+                    sw.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                message = ex.Message;
+                return false;
+            }
+
+            message = string.Empty;
+            return true;
+        }
+
+        /// <summary>
+        /// Adds this device's commands to the base set. cmdDict.Add throws on a duplicate key, so
+        /// no ID registered here may also be registered by the base.
+        /// </summary>
+        protected override void BuildDictionary()
+        {
+            base.BuildDictionary();
+
+            cmdDict.Add(CommandId.GET_TEC1_PID, new CommandInfo("gpidtec1?", "Get PID parameters for TEC1.", true, true));
+            cmdDict.Add(CommandId.GET_TEC2_PID, new CommandInfo("gpidtec2?", "Get PID parameters for TEC2.", true, true));
+            cmdDict.Add(CommandId.GET_TEC3_PID, new CommandInfo("gpidtec3?", "Get PID parameters for TEC3.", true, true));
+            cmdDict.Add(CommandId.GET_TEC4_PID, new CommandInfo("gpidtec4?", "Get PID parameters for TEC4.", true, true));
+            cmdDict.Add(CommandId.GET_TEC5_PID, new CommandInfo("gpidtec5?", "Get PID parameters for TEC5.", true, true));
+
+            cmdDict.Add(CommandId.SET_TEC1_PID, new CommandInfo("spidtec1", "Set PID parameters for TEC1.", true, true));
+            cmdDict.Add(CommandId.SET_TEC2_PID, new CommandInfo("spidtec2", "Set PID parameters for TEC2.", true, true));
+            cmdDict.Add(CommandId.SET_TEC3_PID, new CommandInfo("spidtec3", "Set PID parameters for TEC3.", true, true));
+            cmdDict.Add(CommandId.SET_TEC4_PID, new CommandInfo("spidtec4", "Set PID parameters for TEC4.", true, true));
+            cmdDict.Add(CommandId.SET_TEC5_PID, new CommandInfo("spidtec5", "Set PID parameters for TEC5.", true, true));
+
+            cmdDict.Add(CommandId.SET_TEC1_TEMPERATURE, new CommandInfo("stec1t", "Set TEC1 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC2_TEMPERATURE, new CommandInfo("stec2t", "Set TEC2 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC3_TEMPERATURE, new CommandInfo("stec3t", "Set TEC3 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC4_TEMPERATURE, new CommandInfo("stec4t", "Set TEC4 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC5_TEMPERATURE, new CommandInfo("stec5t", "Set TEC5 temperature.", true, true, true));
+
+            cmdDict.Add(CommandId.GET_TEC1_TEMPERATURE, new CommandInfo("gtec1t?", "Get TEC1 temperature.", true, true));
+            cmdDict.Add(CommandId.GET_TEC2_TEMPERATURE, new CommandInfo("gtec2t?", "Get TEC2 temperature.", true, true));
+            cmdDict.Add(CommandId.GET_TEC3_TEMPERATURE, new CommandInfo("gtec3t?", "Get TEC3 temperature.", true, true));
+            cmdDict.Add(CommandId.GET_TEC4_TEMPERATURE, new CommandInfo("gtec4t?", "Get TEC4 temperature.", true, true));
+            cmdDict.Add(CommandId.GET_TEC5_TEMPERATURE, new CommandInfo("gtec5t?", "Get TEC5 temperature.", true, true));
+
+            cmdDict.Add(CommandId.READ_TEC1_TEMPERATURE, new CommandInfo("rtec1t?", "Read TEC1 temperature.", true, true));
+            cmdDict.Add(CommandId.READ_TEC2_TEMPERATURE, new CommandInfo("rtec2t?", "Read TEC2 temperature.", true, true));
+            cmdDict.Add(CommandId.READ_TEC3_TEMPERATURE, new CommandInfo("rtec3t?", "Read TEC3 temperature.", true, true));
+            cmdDict.Add(CommandId.READ_TEC4_TEMPERATURE, new CommandInfo("rtec4t?", "Read TEC4 temperature.", true, true));
+            cmdDict.Add(CommandId.READ_TEC5_TEMPERATURE, new CommandInfo("rtec5t?", "Read TEC5 temperature.", true, true));
+
+            cmdDict.Add(CommandId.DISABLE_TEC1, new CommandInfo("dtec1", "Disable TEC1.", true, true, true));
+            cmdDict.Add(CommandId.DISABLE_TEC2, new CommandInfo("dtec2", "Disable TEC2.", true, true, true));
+            cmdDict.Add(CommandId.DISABLE_TEC3, new CommandInfo("dtec3", "Disable TEC3.", true, true, true));
+            cmdDict.Add(CommandId.DISABLE_TEC4, new CommandInfo("dtec4", "Disable TEC4.", true, true, true));
+            cmdDict.Add(CommandId.DISABLE_TEC5, new CommandInfo("dtec5", "Disable TEC5.", true, true, true));
+
+            cmdDict.Add(CommandId.ENABLE_TEC1, new CommandInfo("etec1", "Enable TEC1.", true, true, true));
+            cmdDict.Add(CommandId.ENABLE_TEC2, new CommandInfo("etec2", "Enable TEC2.", true, true, true));
+            cmdDict.Add(CommandId.ENABLE_TEC3, new CommandInfo("etec3", "Enable TEC3.", true, true, true));
+            cmdDict.Add(CommandId.ENABLE_TEC4, new CommandInfo("etec4", "Enable TEC4.", true, true, true));
+            cmdDict.Add(CommandId.ENABLE_TEC5, new CommandInfo("etec5", "Enable TEC5.", true, true, true));
+
+            cmdDict.Add(CommandId.GET_TEC1ES, new CommandInfo("gtec1es?", "Get TEC1 enable state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC2ES, new CommandInfo("gtec2es?", "Get TEC2 enable state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC3ES, new CommandInfo("gtec3es?", "Get TEC3 enable state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC4ES, new CommandInfo("gtec4es?", "Get TEC4 enable state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC5ES, new CommandInfo("gtec5es?", "Get TEC5 enable state.", true, true));
+
+            cmdDict.Add(CommandId.RUN_TEC1, new CommandInfo("rtec1", "Run TEC1.", true, true, true));
+            cmdDict.Add(CommandId.RUN_TEC2, new CommandInfo("rtec2", "Run TEC2.", true, true, true));
+            cmdDict.Add(CommandId.RUN_TEC3, new CommandInfo("rtec3", "Run TEC3.", true, true, true));
+            cmdDict.Add(CommandId.RUN_TEC4, new CommandInfo("rtec4", "Run TEC4.", true, true, true));
+            cmdDict.Add(CommandId.RUN_TEC5, new CommandInfo("rtec5", "Run TEC5.", true, true, true));
+
+            cmdDict.Add(CommandId.STOP_TEC1, new CommandInfo("stec1", "Stop TEC1.", true, true, true));
+            cmdDict.Add(CommandId.STOP_TEC2, new CommandInfo("stec2", "Stop TEC2.", true, true, true));
+            cmdDict.Add(CommandId.STOP_TEC3, new CommandInfo("stec3", "Stop TEC3.", true, true, true));
+            cmdDict.Add(CommandId.STOP_TEC4, new CommandInfo("stec4", "Stop TEC4.", true, true, true));
+            cmdDict.Add(CommandId.STOP_TEC5, new CommandInfo("stec5", "Stop TEC5.", true, true, true));
+
+            // These three IDs are registered with a false first flag, unlike the per-TEC run and
+            // stop commands.
+            cmdDict.Add(CommandId.X, new CommandInfo("xten", "Run/Stop TEC2.", false, true));
+            cmdDict.Add(CommandId.T2, new CommandInfo("t2en", "Run/Stop TEC3.", false, true));
+            cmdDict.Add(CommandId.L, new CommandInfo("lten", "Run/Stop TEC4.", false, true));
+
+            cmdDict.Add(CommandId.GET_TEC1RS, new CommandInfo("gtec1rs?", "Get TEC1 run state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC2RS, new CommandInfo("gtec2rs?", "Get TEC2 run state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC3RS, new CommandInfo("gtec3rs?", "Get TEC3 run state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC4RS, new CommandInfo("gtec4rs?", "Get TEC4 run state.", true, true));
+            cmdDict.Add(CommandId.GET_TEC5RS, new CommandInfo("gtec5rs?", "Get TEC5 run state.", true, true));
+
+            cmdDict.Add(CommandId.READ_TEC1DRV, new CommandInfo("rtec1drv?", "Read TEC1 drive %.", true, true));
+            cmdDict.Add(CommandId.READ_TEC2DRV, new CommandInfo("rtec2drv?", "Read TEC2 drive %.", true, true));
+            cmdDict.Add(CommandId.READ_TEC3DRV, new CommandInfo("rtec3drv?", "Read TEC3 drive %.", true, true));
+            cmdDict.Add(CommandId.READ_TEC4DRV, new CommandInfo("rtec4drv?", "Read TEC4 drive %.", true, true));
+            cmdDict.Add(CommandId.READ_TEC5DRV, new CommandInfo("rtec5drv?", "Read TEC5 drive %.", true, true));
+
+            cmdDict.Add(CommandId.SET_TEC1_MD, new CommandInfo("st1md", "Set TEC1 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC2_MD, new CommandInfo("st2md", "Set TEC2 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC3_MD, new CommandInfo("st3md", "Set TEC3 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC4_MD, new CommandInfo("st4md", "Set TEC4 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SET_TEC5_MD, new CommandInfo("st5md", "Set TEC5 max drive (0-100%).", true, true, true));
+
+            cmdDict.Add(CommandId.GET_TEC1md, new CommandInfo("gt1md?", "Get TEC1 max drive.", true, true));
+            cmdDict.Add(CommandId.GET_TEC2md, new CommandInfo("gt2md?", "Get TEC2 max drive.", true, true));
+            cmdDict.Add(CommandId.GET_TEC3md, new CommandInfo("gt3md?", "Get TEC3 max drive.", true, true));
+            cmdDict.Add(CommandId.GET_TEC4md, new CommandInfo("gt4md?", "Get TEC4 max drive.", true, true));
+            cmdDict.Add(CommandId.GET_TEC5md, new CommandInfo("gt5md?", "Get TEC5 max drive.", true, true));
+
+            cmdDict.Add(CommandId.SET_ADCH_MAP, new CommandInfo("sadch", "Set ADC Channel Mapping.", true, true));
+            cmdDict.Add(CommandId.GET_ADCH_MAP, new CommandInfo("gadch?", "Get ADC Channel Mapping.", true, true));
+
+            cmdDict.Add(CommandId.ENABLE_LDVTEC4_CALIBRATION, new CommandInfo("et4thc", "Enable TEC 4 Threshold Calibration.", true, true));
+            cmdDict.Add(CommandId.READ_LDVTEC4, new CommandInfo("rt4th?", "Read (just calibrated) TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.SET_LDVTEC4, new CommandInfo("st4th", "Set TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.GET_LDVTEC4, new CommandInfo("gt4th?", "Get TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.GET_DEFAULT_LDVTEC4, new CommandInfo("gt4dth?", "Get TEC 4 Default Threshold.", true, true));
+            cmdDict.Add(CommandId.WRITE_FACTORY_DEFAULT_LASERINFO, new CommandInfo("@wfdli", "Write factory default laser info.", true, true));
+
+            cmdDict.Add(CommandId.DISABLE_FIVE_VOLT_DI, new CommandInfo("d5vdis", "Disable 5V direct input start.", true, true, true));
+            cmdDict.Add(CommandId.ENABLE_FIVE_VOLT_DI, new CommandInfo("e5vdis", "Enable 5V direct input start.", true, true, true));
+
+            cmdDict.Add(CommandId.DISABLE_DI_SDR, new CommandInfo("@cobasdr", "Enable/disable direct control.", false, false));
+            cmdDict.Add(CommandId.GET_DI_SDR, new CommandInfo("gdies?", "Get direct input enable state.", true, true));
+            cmdDict.Add(CommandId.GET_DI_SDR_EX, new CommandInfo("@cobasdr?", "Get direct input enable state.", false, false));
+
+            cmdDict.Add(CommandId.SET_WARMUP_DELAY, new CommandInfo("swud", "Set warm up delay.", true, true));
+            cmdDict.Add(CommandId.GET_WARMUP_DELAY, new CommandInfo("gwud?", "Get warm up delay.", true, true));
+
+            cmdDict.Add(CommandId.SET_WARMUP_CURRENT, new CommandInfo("sawuc", "Set autostart warm up current.", true, true));
+            cmdDict.Add(CommandId.GET_WARMUP_CURRENT, new CommandInfo("gawuc?", "Get autostart warm up current.", true, true));
+
+            cmdDict.Add(CommandId.SET_AUTOSTART_FINAL_CURR, new CommandInfo("safc", "Set autostart final up current.", true, true));
+            cmdDict.Add(CommandId.GET_AUTOSTART_FINAL_CURR, new CommandInfo("gafc?", "Get autostart final current.", true, true));
+
+            cmdDict.Add(CommandId.READ_LDV, new CommandInfo("rldv?", "Read laser diode voltage.", true, true));
+            cmdDict.Add(CommandId.READ_RRV, new CommandInfo("rrv?", "Read RMS voltage.", true, true));
+            cmdDict.Add(CommandId.READ_RRP, new CommandInfo("rrp?", "Read RMS percent.", true, true));
+            cmdDict.Add(CommandId.READ_NEV, new CommandInfo("rnev?", "Read noise eater monitor voltage.", true, true));
+
+            cmdDict.Add(CommandId.ENABLE_S3, new CommandInfo("es3", "Enable S3 algorithm.", true, true));
+            cmdDict.Add(CommandId.DISABLE_S3, new CommandInfo("ds3", "Disable S3 algorithm.", true, true));
+            cmdDict.Add(CommandId.GET_S3, new CommandInfo("gs3?", "Get S3 enabled status.", true, true));
+
+            cmdDict.Add(CommandId.TEST, new CommandInfo("test", "Test command.", true, true));
+            cmdDict.Add(CommandId.READIO, new CommandInfo("io?", "Get some info.", true, true));
+
+            cmdDict.Add(CommandId.ENTER_HIGH_CRR_SPEED, new CommandInfo("ecr", "Enter constant repetition rate", true, true, true));
+            // ENTER_LOW_CRR_SPEED and ENTER_SINGLE_MODE share descriptions with their "e"
+            // counterparts but have both first flags set to false.
+            cmdDict.Add(CommandId.ENTER_LOW_CRR_SPEED, new CommandInfo("cr", "Enter constant repetition rate", false, false, true));
+
+            cmdDict.Add(CommandId.SET_MAX_LASER_REPETITION_RATE, new CommandInfo("smlf", "Set Max Laser Repetition Rate", true, true, true));
+            cmdDict.Add(CommandId.GET_MAX_LASER_REPETITION_RATE, new CommandInfo("gmlf?", "Get Max Laser Repetition Rate", true, true));
+
+            cmdDict.Add(CommandId.SET_LASER_REPETITION_RATE, new CommandInfo("slf", "Set Laser Repetition Rate", false, false, true));
+            cmdDict.Add(CommandId.GET_LASER_REPETITION_RATE, new CommandInfo("glf?", "Get Laser Repetition Rate", false, false));
+            cmdDict.Add(CommandId.READ_LASER_REPETITION_RATE, new CommandInfo("rlf?", "Read Laser Repetition Rate", false, false));
+
+            cmdDict.Add(CommandId.SET_CPHV, new CommandInfo("scphv", "Set Calibration Point Hz per Volt", true, true));
+            cmdDict.Add(CommandId.GET_CPHV, new CommandInfo("gcphv?", "Get Calibration Point Hz per Volt", true, true));
+
+            cmdDict.Add(CommandId.CALIBRATE_HIGH_LASER_REPETITION_RATE, new CommandInfo("chf", "Calibrate high repetition rate", true, true));
+            cmdDict.Add(CommandId.CALIBRATE_LOW_LASER_REPETITION_RATE, new CommandInfo("clf", "Calibrate low  repetition rate", true, true));
+
+            cmdDict.Add(CommandId.ENTER_BURST_MODE, new CommandInfo("ebm", "Enter burst mode", true, true, true));
+            cmdDict.Add(CommandId.ENTER_SINGLE_MODE, new CommandInfo("bm", "Enter burst mode", false, false, true));
+            cmdDict.Add(CommandId.SET_TICKS_LASER_ON, new CommandInfo("stlon", "Set number of ticks laser ON", false, false));
+            cmdDict.Add(CommandId.GET_TICKS_LASER_ON, new CommandInfo("gtlon?", "Get number of ticks laser ON", false, false));
+            cmdDict.Add(CommandId.SET_TICKS_LASER_OFF, new CommandInfo("stloff", "Set number of ticks laser OFF", false, false));
+            cmdDict.Add(CommandId.GET_TICKS_LASER_OFF, new CommandInfo("gtloff?", "Get number of ticks laser OFF", false, false));
+
+            cmdDict.Add(CommandId.SET_LOW_LASER_CURRENT, new CommandInfo("silow", "Set the low laser current", false, false));
+            cmdDict.Add(CommandId.GET_LOW_LASER_CURRENT, new CommandInfo("gilow?", "Get the low laser current", false, false));
+            cmdDict.Add(CommandId.SET_HIGH_LASER_CURRENT, new CommandInfo("sihigh", "Set the high laser current", false, false));
+            cmdDict.Add(CommandId.GET_HIGH_LASER_CURRENT, new CommandInfo("gihigh?", "Get the high laser current", false, false));
+
+            cmdDict.Add(CommandId.SET_WAVELEN, new CommandInfo("swl", "Set wave length", false, false, true));
+            cmdDict.Add(CommandId.GET_WAVELEN, new CommandInfo("gwl?", "Get wave length", false, false));
+
+            cmdDict.Add(CommandId.CALIBRATE_HIGH_POWER, new CommandInfo("chp", "Calibrate high power", true, true));
+            cmdDict.Add(CommandId.CALIBRATE_LOW_POWER, new CommandInfo("clp", "Calibrate low power", true, true));
+
+            cmdDict.Add(CommandId.SET_LDRPID, new CommandInfo("slrpid", "Set Laser Repetition rate PID Constants", true, true));
+            cmdDict.Add(CommandId.GET_LDRPID, new CommandInfo("glrpid?", "Get Laser Repetition rate PID Constants", true, true));
+        }
+    }
+}
