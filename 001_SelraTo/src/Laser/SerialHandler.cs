@@ -58,6 +58,11 @@ namespace SelraTo.Laser
 		/// </summary>
 		private int timeoutInterval = 3000;
 		private bool timeout;
+		/// <summary>
+		/// Mono's SerialPort never raises DataReceived, so there this timer looks for input while
+		/// the port is open and hands it to the queue handler; it is null elsewhere.
+		/// </summary>
+		private System.Timers.Timer timerMono;
 
 		/// <summary>
 		/// Constructor of the SerialHandler class
@@ -73,6 +78,12 @@ namespace SelraTo.Laser
 			timerComm.Interval = timeoutInterval;
 			timerComm.Elapsed += new ElapsedEventHandler(timerComm_Tick);
 			timerComm.Stop();
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				timerMono = new System.Timers.Timer(10);
+				timerMono.AutoReset = false;
+				timerMono.Elapsed += new ElapsedEventHandler(timerMono_Tick);
+			}
 		}
 
 		/// <summary>
@@ -170,6 +181,10 @@ namespace SelraTo.Laser
 					serialPort.BaudRate = serialBaudRate;
 					serialPort.Open();
 					serialPort.DiscardInBuffer();
+				}
+				if (timerMono != null)
+				{
+					timerMono.Start();
 				}
 			}
 			catch (UnauthorizedAccessException)
@@ -369,6 +384,28 @@ namespace SelraTo.Laser
 			}
 		}
 
+		/// <summary>
+		/// Reads for the queue only while a command waits for its reply, so the blocking probe,
+		/// whose queue is empty, reads its own reply.
+		/// </summary>
+		private void timerMono_Tick(object sender, EventArgs e)
+		{
+			try
+			{
+				if (QueueSize > 0 && serialPort.BytesToRead > 0)
+				{
+					SerialPort_DataReceived(serialPort, null);
+				}
+			}
+			catch
+			{
+			}
+			if (IsSerialPortOpen)
+			{
+				timerMono.Start();
+			}
+		}
+
 		private void SynchronSendReceiveTimeout(Object sender, EventArgs e)
 		{
 			timeout = true;
@@ -402,6 +439,10 @@ namespace SelraTo.Laser
 				while ((synchronousResponse == string.Empty) && timeout != true)
 				{
 					Thread.Sleep(10);
+					if (timerMono != null && serialPort.BytesToRead > 0)
+					{
+						Synchronous_DataReceived(serialPort, null);
+					}
 				}
 			}
 			finally

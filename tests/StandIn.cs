@@ -1,0 +1,38 @@
+using System;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Where the laser stand-ins that the README starts listen, and a wait for what a test expects.
+    /// </summary>
+    static class StandIn
+    {
+        public static string Gen5b
+        {
+            get { return Environment.GetEnvironmentVariable("LASER_GEN5B") ?? "/tmp/laser-gen5b"; }
+        }
+
+        public static string Gen6
+        {
+            get { return Environment.GetEnvironmentVariable("LASER_GEN6") ?? "/tmp/laser-gen6"; }
+        }
+
+        /// <summary>
+        /// Waits up to 10 s for a condition, pumping the window messages meanwhile.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
