@@ -206,12 +206,8 @@ namespace SelraTo.Gui
                t1 += 0.2F;  // assuming we are plotting @ 5Hz, or every 200 ms.
             }
 
-            // only force a back-ground repaint if we are the last TEC
-            // this keeps the display from flashing so bad.
-            if (idx == 3)
-            {
-               usGraph1.Invalidate();
-            }
+            // repaint the graph of the TEC on show.
+            usGraph1.Invalidate();
          }
       }
 
@@ -260,10 +256,15 @@ namespace SelraTo.Gui
          return rb;
       }
 
-      private void GetPid()
+      protected virtual void GetPid()
       {
          // send off a getpid request for the current tec.
          laser.GetPidForTec(_tec);
+      }
+
+      protected virtual void SetPid(string pid)
+      {
+         laser.SetPidForTec(_tec, pid);
       }
       #endregion Dynamic Radio Buttons
 
@@ -301,7 +302,7 @@ namespace SelraTo.Gui
                s += _tecs[_tec].Ki.ToString(new CultureInfo("en-US"));
                s += " ";
                s += _tecs[_tec].Kd.ToString(new CultureInfo("en-US"));
-               laser.SetPidForTec(_tec, s);
+               SetPid(s);
             }
             else
             {
@@ -331,7 +332,7 @@ namespace SelraTo.Gui
                s += _tecs[_tec].Ki.ToString(new CultureInfo("en-US"));
                s += " ";
                s += _tecs[_tec].Kd.ToString(new CultureInfo("en-US"));
-               laser.SetPidForTec(_tec, s);
+               SetPid(s);
             }
             else
             {
@@ -357,7 +358,7 @@ namespace SelraTo.Gui
                s += _tecs[_tec].Ki.ToString(new CultureInfo("en-US"));
                s += " ";
                s += _tecs[_tec].Kd.ToString(new CultureInfo("en-US"));
-               laser.SetPidForTec(_tec, s);
+               SetPid(s);
             }
             else
             {

@@ -31,6 +31,14 @@ namespace SelraTo.Laser
         }
 
         /// <summary>
+        /// A copy that later replies do not change.
+        /// </summary>
+        public Tec Copy()
+        {
+            return (Tec)MemberwiseClone();
+        }
+
+        /// <summary>
         /// True while the temperature lies within Delta of the set point.
         /// </summary>
         public bool Locked

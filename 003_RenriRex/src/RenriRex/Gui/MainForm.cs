@@ -430,7 +430,7 @@ namespace RenriRex.Gui
                     // check if file exists
                     if (File.Exists(dlg.FileName))
                         // load file
-                        if (!laser.LoadCommand(dlg.FileName, ref errMsg))
+                        if (!laser.LoadCommand(dlg.FileName, out errMsg))
                             MessageBox.Show(errMsg, "Script File Error");
                 }
                 catch (Exception f)
@@ -575,7 +575,7 @@ namespace RenriRex.Gui
         {
             int laserType = (int)selraTo.ConnectLaserMLD(SerialPortName, SerialBaudRate);
 
-            if (laserType == (int)SelraTo.Laser.LaserType.gen6)
+            if (laserType == (int)SelraTo.Laser.LaserType.Gen6)
             {
                 laser = new Gen6Laser();
             }
@@ -760,16 +760,16 @@ namespace RenriRex.Gui
                 // settings.
                 switch (e.CommandResponse.CommandId)
                 {
-                    case CommandId.off:
-                    case CommandId.abort:
+                    case CommandId.LaserDisable:
+                    case CommandId.Abort:
                         buttonLaserOn.Enabled = true;
                         buttonLaserOff.Enabled = false;
                         break;
-                    case CommandId.on:
+                    case CommandId.LaserDiodeEnable:
                         buttonLaserOn.Enabled = false;
                         buttonLaserOff.Enabled = true;
                         break;
-                    case CommandId.asstate:
+                    case CommandId.GetAutostartState:
                         cbAutostartEnable.Checked = laser.AutoStart;
                         buttonLaserOn.Enabled = !laser.AutoStart;
                         buttonLaserOff.Enabled = !laser.AutoStart;
@@ -777,34 +777,34 @@ namespace RenriRex.Gui
                         buttonAbort.Enabled = laser.AutoStart;
                         buttonRestart.Enabled = laser.AutoStart;
                         break;
-                    case CommandId.p:
+                    case CommandId.GetLaserPower:
                         tbSetPower.Text = laser.LaserPowerSetPoint.ToString("0.0", new CultureInfo("en-US"));
                         break;
-                    case CommandId.slc:
+                    case CommandId.GetLaserCurrent:
                         tbSetCurrent.Text = laser.LaserCurrentSetPoint.ToString("0.0", new CultureInfo("en-US"));
                         break;
-                    case CommandId.alc:
+                    case CommandId.ReadLaserCurrent:
                         tbCurrent.Text = laser.LaserCurrent.ToString("0.0", new CultureInfo("en-US"));
                         break;
-                    case CommandId.serno:
+                    case CommandId.GetSerialNumber:
                         tsSerNo.Text = laser.SerialNumber;
                         break;
-                    case CommandId.hrs:
+                    case CommandId.GetOperatingHours:
                         toolStripStatusLabelHours.Text = laser.OperatingHours;
                         break;
-                    case CommandId.glf:
+                    case CommandId.GetAnalogLowImpedanceState:
                         if (laser.Analog50Ohm)
                             rb50ohm.Select();
                         else if (laser.Analog1kOhm)
                             rb1kOhm.Select();
                         break;
-                    case CommandId.version:
+                    case CommandId.GetFirmwareVersion:
                         tsFwVer.Text = laser.FirmwareVersion;
                         break;
-                    case CommandId.calibstat:
+                    case CommandId.GetCalibrateLdCurr:
                         toolStripStatusLabelCalibrated.Text = "Calibrate Laser Driver";
                         break;
-                    case CommandId.T:
+                    case CommandId.ReadAll:
                         lbBasePlateTemp.Text = laser.BasePlateTemp.ToString("0.00", new CultureInfo("en-US")) + " °C";
                         lbBoardTemp.Text = laser.BoardTemp.ToString("0.00", new CultureInfo("en-US")) + " °C";
                         tbTecTemp.Text = tecs[0].Temp.ToString("0.00", new CultureInfo("en-US"));
@@ -1001,7 +1001,7 @@ namespace RenriRex.Gui
                         }
                         break;
 
-                    case CommandId.tset:
+                    case CommandId.ReadAllSetPoints:
                         // Setting Value raises ValueChanged, which sends the set-point back to the
                         // laser and requests it again. NumericUpDown also requires the value to
                         // lie within its designer range of 10 to 80.
@@ -1042,23 +1042,23 @@ namespace RenriRex.Gui
                         tbSetCurrent.Text = laser.LaserCurrentSetPoint.ToString("0.0", new CultureInfo("en-US"));
                         tbSetPower.Text = laser.LaserPowerSetPoint.ToString("0.0", new CultureInfo("en-US"));
                         break;
-                    case CommandId.rtec:
+                    case CommandId.ReadTecTemperature:
                         tbTecTemp.Text = tecs[0].Temp.ToString("0.00", new CultureInfo("en-US"));
                         SetReadTempToolTip(tbTecTemp, 0, tecs);
                         break;
-                    case CommandId.stec:
+                    case CommandId.GetTecEnabledState:
                         cbTecEna.Checked = tecs[0].Enabled;
                         break;
-                    case CommandId.ttec:
+                    case CommandId.ReadTecDrive:
                         tbTecDrive.Text = tecs[0].Drive.ToString("0.00", new CultureInfo("en-US"));
                         break;
-                    case CommandId.gmp:
+                    case CommandId.GetLaserModPower:
                         tbModPower.Text = laser.LaserModPower.ToString("0.0", new CultureInfo("en-US"));
                         break;
-                    case CommandId.gswver:
+                    case CommandId.GetFirmwareBuildDate:
                         toolTip1.SetToolTip(statusStrip1, "Firmware Date: " + laser.FirmwareDate + "\nFirmware Build Date: " + laser.FirmwareBuildDate);
                         break;
-                    case CommandId.clf:
+                    case CommandId.GetCmdName:
                         tbLastCmdFile.Text = laser.CmdName;
                         break;
                 }

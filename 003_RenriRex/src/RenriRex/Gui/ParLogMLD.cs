@@ -39,7 +39,7 @@ namespace RenriRex.Gui
             // the TEC list is still fetched for each update.
             switch (e.CommandResponse.CommandId)
             {
-                case CommandId.TELEM:
+                case CommandId.ReadAll:
                     ParLogData d = new ParLogData(tecs_tmp.Length);
                     // Copies each Tec from the fetched list into the row's own array.
                     for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs_tmp[i];

@@ -94,8 +94,8 @@ namespace SelraTo.Laser
             if (values.Length != 12)
                 return;
 
-            ParseFloatResponse(values[(int)ReadAllOffset.BASEPLATE_TEMP], ref basePlateTemp, 0);
-            ParseFloatResponse(values[(int)ReadAllOffset.BOARD_TEMP], ref boardTemp, 0);
+            ParseFloatResponse(values[(int)ReadAllOffset.BASEPLATE_TEMP], out basePlateTemp, 0);
+            ParseFloatResponse(values[(int)ReadAllOffset.BOARD_TEMP], out boardTemp, 0);
             ParseReadTempResponse(values[(int)ReadAllOffset.TEC_TEMP], 0);
             ParseReadDriveResponse(values[(int)ReadAllOffset.TEC_DRIVE], 0);
             ParseReadLaserCurrentResponse(values[(int)ReadAllOffset.LASER_CURRENT]);
@@ -204,11 +204,11 @@ namespace SelraTo.Laser
 
             // These extra queries are only sent while values are being polled and no resend is
             // pending, so a stalled link does not pile up more traffic.
-            if (GetValues && (serialHandler.Resends == 0))
+            if (GetValues && (serialHandler.QueueSize == 0))
             {
-                SendCommand(CommandId.GET_TEC_MAX_DRIVE_CMD, "");
-                SendCommand(CommandId.IS_LA_LOW_IMPENDANCE_ON_QRY, "");
-                SendCommand(CommandId.GET_MODULATION_POWER_CMD, "");
+                SendCommand(CommandId.GetTecMaxDrive, "");
+                SendCommand(CommandId.GetAnalogLowImpedanceState, "");
+                SendCommand(CommandId.GetLaserModPower, "");
             }
 
             // The model-specific queries go out before the base tick runs its common polling.
@@ -222,119 +222,119 @@ namespace SelraTo.Laser
             base.BuildDictionary();
 
             // resets
-            cmdDict[CommandId.SET_LASER_CURRENT_CMD].Info = "Set laser current (mA).";
+            cmdDict[CommandId.SetLaserCurrent].Info = "Set laser current (mA).";
             // These shared commands are reworded and their flags cleared for this model,
             // overriding what the base dictionary set.
-            cmdDict[CommandId.SET_LASER_CURRENT_CMD].NeedsAuth = false;
-            cmdDict[CommandId.SET_LASER_CURRENT_CMD].SecretHelp = false;
+            cmdDict[CommandId.SetLaserCurrent].NeedsAuth = false;
+            cmdDict[CommandId.SetLaserCurrent].SecretHelp = false;
 
-            cmdDict[CommandId.SET_LASER_POWER_CMD].Info = "Set laser power (mW).";
-            cmdDict[CommandId.SET_LASER_POWER_CMD].NeedsAuth = false;
-            cmdDict[CommandId.SET_LASER_POWER_CMD].SecretHelp = false;
+            cmdDict[CommandId.SetLaserPower].Info = "Set laser power (mW).";
+            cmdDict[CommandId.SetLaserPower].NeedsAuth = false;
+            cmdDict[CommandId.SetLaserPower].SecretHelp = false;
 
-            cmdDict[CommandId.GET_LASER_POWER_CMD].Info = "Get laser power (mW).";
-            cmdDict[CommandId.GET_LASER_POWER_CMD].NeedsAuth = false;
-            cmdDict[CommandId.GET_LASER_POWER_CMD].SecretHelp = false;
+            cmdDict[CommandId.GetLaserPower].Info = "Get laser power (mW).";
+            cmdDict[CommandId.GetLaserPower].NeedsAuth = false;
+            cmdDict[CommandId.GetLaserPower].SecretHelp = false;
 
-            cmdDict[CommandId.LA_ENABLE_CMD].NeedsAuth = false;
-            cmdDict[CommandId.LA_ENABLE_CMD].SecretHelp = false;
+            cmdDict[CommandId.LaserDiodeEnable].NeedsAuth = false;
+            cmdDict[CommandId.LaserDiodeEnable].SecretHelp = false;
 
-            cmdDict[CommandId.LA_ENABLED_QRY].NeedsAuth = false;
-            cmdDict[CommandId.LA_ENABLED_QRY].SecretHelp = false;
+            cmdDict[CommandId.GetLaserEnableState].NeedsAuth = false;
+            cmdDict[CommandId.GetLaserEnableState].SecretHelp = false;
 
-            cmdDict[CommandId.LA_DISABLE_CMD].NeedsAuth = false;
-            cmdDict[CommandId.LA_DISABLE_CMD].SecretHelp = false;
+            cmdDict[CommandId.LaserDisable].NeedsAuth = false;
+            cmdDict[CommandId.LaserDisable].SecretHelp = false;
 
-            cmdDict[CommandId.LA_INTERLOCKED_QRY].NeedsAuth = false;
-            cmdDict[CommandId.LA_INTERLOCKED_QRY].SecretHelp = false;
+            cmdDict[CommandId.ReadInterlockState].NeedsAuth = false;
+            cmdDict[CommandId.ReadInterlockState].SecretHelp = false;
 
-            cmdDict[CommandId.GET_VALUE_QRY].NeedsAuth = false;
-            cmdDict[CommandId.GET_VALUE_QRY].SecretHelp = false;
+            cmdDict[CommandId.ReadAll].NeedsAuth = false;
+            cmdDict[CommandId.ReadAll].SecretHelp = false;
 
             // Each command id is added once here; adding an id the base already registered would
             // collide with the existing key.
-            cmdDict.Add(CommandId.GET_PID_TEC_CMD, new CommandInfo("gpidtec?", "Get PID parameters for TEC.", true, true));
-            cmdDict.Add(CommandId.SET_PID_TEC_CMD, new CommandInfo("spidtec", "Set PID parameters for TEC.", true, true));
-            cmdDict.Add(CommandId.SET_TE_TEMP_CMD, new CommandInfo("stect", "Set TEC temperature.", true, true, true));
-            cmdDict.Add(CommandId.GET_TE_TEMP_CMD, new CommandInfo("gtect?", "Get TEC temperature.", true, true));
-            cmdDict.Add(CommandId.READ_TE_TEMP_CMD, new CommandInfo("rtect?", "Read TEC temperature.", true, true));
-            cmdDict.Add(CommandId.TEC_DISABLE_CMD, new CommandInfo("dtec", "Disable TEC.", true, true, true));
-            cmdDict.Add(CommandId.TEC_ENABLE_CMD, new CommandInfo("etec", "Enable TEC.", true, true, true));
-            cmdDict.Add(CommandId.TEC_ENABLED_QRY, new CommandInfo("gteces?", "Get TEC enable state.", true, true));
-            cmdDict.Add(CommandId.TEC_RUN_CMD, new CommandInfo("rtec", "Run TEC.", true, true, true));
-            cmdDict.Add(CommandId.TEC_STOP_CMD, new CommandInfo("stec", "Stop TEC.", true, true, true));
-            cmdDict.Add(CommandId.TEC_RUNNING_CMD, new CommandInfo("gtecrs?", "Get TEC run state.", true, true));
-            cmdDict.Add(CommandId.READ_TE_DRIVE_CMD, new CommandInfo("rtecdrv?", "Read TEC drive %.", true, true));
-            cmdDict.Add(CommandId.GET_TEC_MAX_DRIVE_CMD, new CommandInfo("gtmd?", "Get TEC max drive.", true, true));
-            cmdDict.Add(CommandId.SET_TEC_MAX_DRIVE_CMD, new CommandInfo("stmd", "Set TEC max drive.", true, true, true));
+            cmdDict.Add(CommandId.GetPidForTec, new CommandInfo("gpidtec?", "Get PID parameters for TEC.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec, new CommandInfo("spidtec", "Set PID parameters for TEC.", true, true));
+            cmdDict.Add(CommandId.SetTecTemperature, new CommandInfo("stect", "Set TEC temperature.", true, true, true));
+            cmdDict.Add(CommandId.GetTecTemperature, new CommandInfo("gtect?", "Get TEC temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTecTemperature, new CommandInfo("rtect?", "Read TEC temperature.", true, true));
+            cmdDict.Add(CommandId.DisableTec, new CommandInfo("dtec", "Disable TEC.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec, new CommandInfo("etec", "Enable TEC.", true, true, true));
+            cmdDict.Add(CommandId.GetTecEnabledState, new CommandInfo("gteces?", "Get TEC enable state.", true, true));
+            cmdDict.Add(CommandId.RunTec, new CommandInfo("rtec", "Run TEC.", true, true, true));
+            cmdDict.Add(CommandId.StopTec, new CommandInfo("stec", "Stop TEC.", true, true, true));
+            cmdDict.Add(CommandId.GetTecRunState, new CommandInfo("gtecrs?", "Get TEC run state.", true, true));
+            cmdDict.Add(CommandId.ReadTecDrive, new CommandInfo("rtecdrv?", "Read TEC drive %.", true, true));
+            cmdDict.Add(CommandId.GetTecMaxDrive, new CommandInfo("gtmd?", "Get TEC max drive.", true, true));
+            cmdDict.Add(CommandId.SetTecMaxDrive, new CommandInfo("stmd", "Set TEC max drive.", true, true, true));
 
-            cmdDict.Add(CommandId.READ_I_P_LOG_CMD, new CommandInfo("ripl1?", "Read I/P Log current for channel 1.", true, true));
-            cmdDict.Add(CommandId.READ_I_P_LOG2_CMD, new CommandInfo("ripl2?", "Read I/P Log current for channel 2.", true, true));
-            cmdDict.Add(CommandId.TEST_CMD, new CommandInfo("test", "Test command.", true, true));
-            cmdDict.Add(CommandId.GET_SPEC_VALUE_QUERY, new CommandInfo("io?", "Get some info.", true, true));
+            cmdDict.Add(CommandId.ReadIpLogCurr1, new CommandInfo("ripl1?", "Read I/P Log current for channel 1.", true, true));
+            cmdDict.Add(CommandId.ReadIpLogCurr2, new CommandInfo("ripl2?", "Read I/P Log current for channel 2.", true, true));
+            cmdDict.Add(CommandId.TestCmd, new CommandInfo("test", "Test command.", true, true));
+            cmdDict.Add(CommandId.GetIo, new CommandInfo("io?", "Get some info.", true, true));
             
-            cmdDict.Add(CommandId.SET_MODULATION_CMD, new CommandInfo("em", "Enter modulation mode.", false, false));
-            cmdDict.Add(CommandId.DIGITAL_MODULATION_ON_CMD, new CommandInfo("eoom", "Enter on/off modulation mode.",false, false, true));
-            cmdDict.Add(CommandId.SET_CW_MODE_CMD, new CommandInfo("xoom", "Exit on/off modulation mode.", false, false, true));
-            cmdDict.Add(CommandId.MODULATION_POWER_CMD, new CommandInfo("slmp", "Set laser modulated power (mW).", false, false, true));
-            cmdDict.Add(CommandId.GET_MODULATION_POWER_CMD, new CommandInfo("glmp?", "Get laser modulated power (mW).", false, false));
+            cmdDict.Add(CommandId.EnterModMode, new CommandInfo("em", "Enter modulation mode.", false, false));
+            cmdDict.Add(CommandId.EnterOnOffMode, new CommandInfo("eoom", "Enter on/off modulation mode.",false, false, true));
+            cmdDict.Add(CommandId.ExitOnOffMode, new CommandInfo("xoom", "Exit on/off modulation mode.", false, false, true));
+            cmdDict.Add(CommandId.SetLaserModPower, new CommandInfo("slmp", "Set laser modulated power (mW).", false, false, true));
+            cmdDict.Add(CommandId.GetLaserModPower, new CommandInfo("glmp?", "Get laser modulated power (mW).", false, false));
 
-            cmdDict.Add(CommandId.READ_BOARD_TEMP_CMD, new CommandInfo("rbtmp?", "Read board temperature.", true, true));
-            cmdDict.Add(CommandId.READ_BASEPLATE_TEMP_CMD, new CommandInfo("rbpt?", "Read baseplate temperature.", false, false));
-            cmdDict.Add(CommandId.IS_MODULATION_ENABLED_CMD, new CommandInfo("smes", "Set modulation enabled state.", true, true));
-            cmdDict.Add(CommandId.ARE_MODULATION_ENABLED_QRY, new CommandInfo("gmes?", "Get modulation enabled state.", true, true));
-            cmdDict.Add(CommandId.IS_DIGITAL_MODULATION_ENABLED_CMD, new CommandInfo("sdmes", "Set digital modulation enabled state.",false, false));
-            cmdDict.Add(CommandId.IS_DIGITAL_MODULATION_ENABLED, new CommandInfo("gdmes?", "Get digital modulation enabled state.",false, false));
-            cmdDict.Add(CommandId.IS_ANALOG_MODULATION_ENABLED_CMD, new CommandInfo("sames", "Set analog modulation enabled state.",false, false));
-            cmdDict.Add(CommandId.IS_ANALOG_MODULATION_ENABLED_QRY, new CommandInfo("games?", "Get analog modulation enabled state.",false, false));
-            cmdDict.Add(CommandId.IS_LA_LOW_IMPENDANCE_ON_CMD, new CommandInfo("salis", "Set analog low imedance state.",false, false));
-            cmdDict.Add(CommandId.IS_LA_LOW_IMPENDANCE_ON_QRY, new CommandInfo("galis?", "Get analog low impedance state.",false, false));
-            cmdDict.Add(CommandId.READ_REMOTE_ON_STATE_CMD, new CommandInfo("grod?", "Get remote on detect.", true, true));
-            cmdDict.Add(CommandId.READ_SPARE_VALUE_CMD, new CommandInfo("@rsp?", "Read spare.", true, true));
+            cmdDict.Add(CommandId.ReadBoardTemp, new CommandInfo("rbtmp?", "Read board temperature.", true, true));
+            cmdDict.Add(CommandId.ReadBasePlateTemp, new CommandInfo("rbpt?", "Read baseplate temperature.", false, false));
+            cmdDict.Add(CommandId.SetModulationEnabledState, new CommandInfo("smes", "Set modulation enabled state.", true, true));
+            cmdDict.Add(CommandId.GetModulationEnabledState, new CommandInfo("gmes?", "Get modulation enabled state.", true, true));
+            cmdDict.Add(CommandId.SetDigitalModulationEnabledState, new CommandInfo("sdmes", "Set digital modulation enabled state.",false, false));
+            cmdDict.Add(CommandId.GetDigitalModulationEnabledState, new CommandInfo("gdmes?", "Get digital modulation enabled state.",false, false));
+            cmdDict.Add(CommandId.SetAnalogModulationEnabledState, new CommandInfo("sames", "Set analog modulation enabled state.",false, false));
+            cmdDict.Add(CommandId.GetAnalogModulationEnabledState, new CommandInfo("games?", "Get analog modulation enabled state.",false, false));
+            cmdDict.Add(CommandId.SetAnalogLowImpedanceState, new CommandInfo("salis", "Set analog low imedance state.",false, false));
+            cmdDict.Add(CommandId.GetAnalogLowImpedanceState, new CommandInfo("galis?", "Get analog low impedance state.",false, false));
+            cmdDict.Add(CommandId.GetRemoteOnDetect, new CommandInfo("grod?", "Get remote on detect.", true, true));
+            cmdDict.Add(CommandId.ReadSpare, new CommandInfo("@rsp?", "Read spare.", true, true));
 
-            cmdDict.Add(CommandId.SET_EXT_10V_CONTROL_VALUE_CMD, new CommandInfo("s10vctr", "Set 10V control value.", true, true));
-            cmdDict.Add(CommandId.GET_EXT_10V_CONTROL_VALUE_CMD, new CommandInfo("g10vctr?", "Get 10V control value.", true, true));
-            cmdDict.Add(CommandId.SET_EXT_10V_OUTPUT_CONTROL_CMD, new CommandInfo("s10vena", "Set 10V enabled state.", true, true));
-            cmdDict.Add(CommandId.GET_EXT_10V_OUTPUT_CONTROL_CMD, new CommandInfo("g10vena?", "Get 10V enabled state.", true, true));
-            cmdDict.Add(CommandId.SET_2_CHANNEL_DRIVE_CMD, new CommandInfo("s2chdrv", "Set two channel drive.", true, true));
-            cmdDict.Add(CommandId.GET_2_CHANNEL_DRIVE_CMD, new CommandInfo("g2chdrv?", "Get two channel drive setting.", true, true));
-            cmdDict.Add(CommandId.READ_CURRENT_LIMIT_1_CMD, new CommandInfo("gcclim1?", "Get CCLIM 1.", true, true));
-            cmdDict.Add(CommandId.READ_CURRENT_LIMIT_2_CMD, new CommandInfo("gcclim2?", "Get CCLIM 2.", true, true));
-            cmdDict.Add(CommandId.SET_ANALOG_OUTPUT_LEVEL_1_CMD, new CommandInfo("sala1", "Set ACLEV for analog modulation on channel (one channel drive).", true, true));
-            cmdDict.Add(CommandId.GET_ANALOG_OUTPUT_LEVEL_1_CMD, new CommandInfo("gala1?", "Get ACLEV for analog modulation on channel (one channel drive).", true, true));
-            cmdDict.Add(CommandId.SET_ANALOG_OUTPUT_LEVEL_2_CMD, new CommandInfo("sala2", "Set ACLEV for analog modulation on channel (two channel drive).", true, true));
-            cmdDict.Add(CommandId.GET_ANALOG_OUTPUT_LEVEL_2_CMD, new CommandInfo("gala2?", "Get ACLEV for analog modulation on channel (two channel drive).", true, true));
-            cmdDict.Add(CommandId.GET_DIGITAL_OUTPUT_LEVEL_CMD, new CommandInfo("gald?", "Get ACLEV for digital modulation.", true, true));
-            cmdDict.Add(CommandId.GET_LASER_DRIVE_VALUE_CMD, new CommandInfo("gdac?", "Get laser drive (DAC) value.", true, true));
-            cmdDict.Add(CommandId.SET_DARK_VALUE_CMD, new CommandInfo("spddv", "Set photo diode dark value.", true, true));
-            cmdDict.Add(CommandId.GET_DARK_VALUE_CMD, new CommandInfo("gpddv?", "Get photo diode dark value.", true, true));
+            cmdDict.Add(CommandId.Set10VCtr, new CommandInfo("s10vctr", "Set 10V control value.", true, true));
+            cmdDict.Add(CommandId.Get10VCtr, new CommandInfo("g10vctr?", "Get 10V control value.", true, true));
+            cmdDict.Add(CommandId.Set10VEna, new CommandInfo("s10vena", "Set 10V enabled state.", true, true));
+            cmdDict.Add(CommandId.Get10VEna, new CommandInfo("g10vena?", "Get 10V enabled state.", true, true));
+            cmdDict.Add(CommandId.Set2ChDrv, new CommandInfo("s2chdrv", "Set two channel drive.", true, true));
+            cmdDict.Add(CommandId.Get2ChDrv, new CommandInfo("g2chdrv?", "Get two channel drive setting.", true, true));
+            cmdDict.Add(CommandId.GetCcLim1, new CommandInfo("gcclim1?", "Get CCLIM 1.", true, true));
+            cmdDict.Add(CommandId.GetCcLim2, new CommandInfo("gcclim2?", "Get CCLIM 2.", true, true));
+            cmdDict.Add(CommandId.SetAcLevAmod1, new CommandInfo("sala1", "Set ACLEV for analog modulation on channel (one channel drive).", true, true));
+            cmdDict.Add(CommandId.GetAcLevAmod1, new CommandInfo("gala1?", "Get ACLEV for analog modulation on channel (one channel drive).", true, true));
+            cmdDict.Add(CommandId.SetAcLevAmod2, new CommandInfo("sala2", "Set ACLEV for analog modulation on channel (two channel drive).", true, true));
+            cmdDict.Add(CommandId.GetAcLevAmod2, new CommandInfo("gala2?", "Get ACLEV for analog modulation on channel (two channel drive).", true, true));
+            cmdDict.Add(CommandId.GetAcLevDmod, new CommandInfo("gald?", "Get ACLEV for digital modulation.", true, true));
+            cmdDict.Add(CommandId.GetDac, new CommandInfo("gdac?", "Get laser drive (DAC) value.", true, true));
+            cmdDict.Add(CommandId.SetPhotoDiodeDarkVal, new CommandInfo("spddv", "Set photo diode dark value.", true, true));
+            cmdDict.Add(CommandId.GetPhotoDiodeDarkVal, new CommandInfo("gpddv?", "Get photo diode dark value.", true, true));
 
             // Names prefixed with ':' form the test-mode group, paired with the ":etm" and ":xtm"
             // entries.
-            cmdDict.Add(CommandId.ENTER_TEST_MODE_CMD, new CommandInfo(":etm", "Enter test mode.", true, true));
-            cmdDict.Add(CommandId.EXIT_TEST_MODE_CMD, new CommandInfo(":xtm", "Exit test mode.", true, true));
-            cmdDict.Add(CommandId.READ_DC_SENSE_CMD, new CommandInfo(":dcsen?", "Read DCSEN.", true, true));
-            cmdDict.Add(CommandId.READ_MON_CMD, new CommandInfo(":pwrmon?", "Read PWRMON.", true, true));
-            cmdDict.Add(CommandId.READ_HF_DET_CMD, new CommandInfo(":hfdet?", "Read HFDET.", true, true));
-            cmdDict.Add(CommandId.READ_RE_STATUS_CMD, new CommandInfo(":remon?", "Read REMON.", true, true));
-            cmdDict.Add(CommandId.READ_BTMP_CMD, new CommandInfo(":btmp?", "Read BTMP.", true, true));
-            cmdDict.Add(CommandId.READ_5V_IN_CMD, new CommandInfo(":5vin?", "Read 5V input.", true, true));
-            cmdDict.Add(CommandId.READ_KEY_INT_CMD, new CommandInfo(":keyint?", "Read Key/Interlock input.", true, true));
-            cmdDict.Add(CommandId.READ_NTC_TE_CMD, new CommandInfo(":ntcte?", "Read NTCTE.", true, true));
-            cmdDict.Add(CommandId.READ_NTC_SP_CMD, new CommandInfo(":ntcsp?", "Read NTCSP.", true, true));
-            cmdDict.Add(CommandId.READ_NTC_BP_CMD, new CommandInfo(":ntcbp?", "Read NTCBP.", true, true));
-            cmdDict.Add(CommandId.READ_LD_REMON_CMD, new CommandInfo(":ldrem?", "Read LDREM.", true, true));
-            cmdDict.Add(CommandId.READ_TEC_FAULT_CMD, new CommandInfo(":tecfault?", "Read TECFAULT.", true, true));
-            cmdDict.Add(CommandId.SET_P5_CMD, new CommandInfo(":10vena", "Set 10VENA.", true, true));
-            cmdDict.Add(CommandId.SET_TEC_ENA_CMD, new CommandInfo(":tecena", "Set TECENA.", true, true));
-            cmdDict.Add(CommandId.SET_ANALOG_MOD_DIS_CMD, new CommandInfo(":amoddis", "Set AMODDIS.", true, true));
-            cmdDict.Add(CommandId.SET_AMOD_TEST_CMD, new CommandInfo(":amod50r", "Set AMOD50R.", true, true));
-            cmdDict.Add(CommandId.SET_ACLEV_CMD, new CommandInfo(":aclev", "Set ACLEV.", true, true));
-            cmdDict.Add(CommandId.SET_CCLIM_CMD, new CommandInfo(":cclim", "Set CCLIM.", true, true));
-            cmdDict.Add(CommandId.SET_BIAS_CMD, new CommandInfo(":bias", "Set BIAS.", true, true));
-            cmdDict.Add(CommandId.SET_MP10V_CMD, new CommandInfo(":10vctr", "Set 10VCTR.", true, true));
-            cmdDict.Add(CommandId.SET_TECCTRL_CMD, new CommandInfo(":tecctrl", "Set TECCTRL.", true, true));
-            cmdDict.Add(CommandId.SET_SPARE_CMD, new CommandInfo(":spare", "Set SPARE.", true, true));
+            cmdDict.Add(CommandId.EnterTestMode, new CommandInfo(":etm", "Enter test mode.", true, true));
+            cmdDict.Add(CommandId.ExitTestMode, new CommandInfo(":xtm", "Exit test mode.", true, true));
+            cmdDict.Add(CommandId.ReadDCSEN, new CommandInfo(":dcsen?", "Read DCSEN.", true, true));
+            cmdDict.Add(CommandId.ReadPWRMON, new CommandInfo(":pwrmon?", "Read PWRMON.", true, true));
+            cmdDict.Add(CommandId.ReadHFDET, new CommandInfo(":hfdet?", "Read HFDET.", true, true));
+            cmdDict.Add(CommandId.ReadREMON, new CommandInfo(":remon?", "Read REMON.", true, true));
+            cmdDict.Add(CommandId.ReadBTMP, new CommandInfo(":btmp?", "Read BTMP.", true, true));
+            cmdDict.Add(CommandId.Read5VIN, new CommandInfo(":5vin?", "Read 5V input.", true, true));
+            cmdDict.Add(CommandId.ReadKEYINT, new CommandInfo(":keyint?", "Read Key/Interlock input.", true, true));
+            cmdDict.Add(CommandId.ReadNTCTE, new CommandInfo(":ntcte?", "Read NTCTE.", true, true));
+            cmdDict.Add(CommandId.ReadNTCSP, new CommandInfo(":ntcsp?", "Read NTCSP.", true, true));
+            cmdDict.Add(CommandId.ReadNTCBP, new CommandInfo(":ntcbp?", "Read NTCBP.", true, true));
+            cmdDict.Add(CommandId.ReadLDREM, new CommandInfo(":ldrem?", "Read LDREM.", true, true));
+            cmdDict.Add(CommandId.ReadTECFAULT, new CommandInfo(":tecfault?", "Read TECFAULT.", true, true));
+            cmdDict.Add(CommandId.Write10VENA, new CommandInfo(":10vena", "Set 10VENA.", true, true));
+            cmdDict.Add(CommandId.WriteTECENA, new CommandInfo(":tecena", "Set TECENA.", true, true));
+            cmdDict.Add(CommandId.WriteAMODDIS, new CommandInfo(":amoddis", "Set AMODDIS.", true, true));
+            cmdDict.Add(CommandId.WriteAMOD50R, new CommandInfo(":amod50r", "Set AMOD50R.", true, true));
+            cmdDict.Add(CommandId.WriteACLEV, new CommandInfo(":aclev", "Set ACLEV.", true, true));
+            cmdDict.Add(CommandId.WriteCCLIM, new CommandInfo(":cclim", "Set CCLIM.", true, true));
+            cmdDict.Add(CommandId.WriteBIAS, new CommandInfo(":bias", "Set BIAS.", true, true));
+            cmdDict.Add(CommandId.Write10VCTR, new CommandInfo(":10vctr", "Set 10VCTR.", true, true));
+            cmdDict.Add(CommandId.WriteTECCTRL, new CommandInfo(":tecctrl", "Set TECCTRL.", true, true));
+            cmdDict.Add(CommandId.WriteSPARE, new CommandInfo(":spare", "Set SPARE.", true, true));
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace SelraTo.Laser
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC Temperature Set Point (C).");
-                    sw.WriteLine("stect {0}", tecs[0].Temp);
+                    sw.WriteLine("stect {0}", tecs[0].SetPoint);
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC Max Drive (%).");
