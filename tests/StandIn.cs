@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Xunit;
 
@@ -24,12 +25,12 @@ namespace Tests
         /// <summary>
         /// Waits up to 10 s for a condition, pumping the window messages meanwhile.
         /// </summary>
-        public static void WaitFor(Func<bool> condition)
+        public static void WaitFor(Func<bool> condition, [CallerLineNumber] int line = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "timed out");
+                Assert.True(DateTime.Now < end, "timed out waiting at line " + line);
                 System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(20);
             }
