@@ -29,7 +29,7 @@ namespace Tests
             throw new ArgumentException(name);
         }
 
-        private static void Raise(Control c, string method, EventArgs e)
+        public static void Raise(Control c, string method, EventArgs e)
         {
             c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
