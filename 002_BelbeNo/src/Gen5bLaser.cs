@@ -382,22 +382,22 @@ namespace BelbeNo
 
             switch(resp.CommandId)
             {
-                case CommandId.GET_LDRPID:
+                case CommandId.GetLaserRepetitionRatePid:
                     ParseGetLaserRepetitionRatePidResponse(resp.Resp);
                     break;
 
-                case CommandId.GET_ADCH:
+                case CommandId.SetAdChannels:
                     // A GET_ADCH reply schedules a channel-map and threshold fetch on the next
                     // idle poll tick instead of sending it from the response path.
                     GetAdChMapEtc = true;
                     break;
                     
-                case CommandId.GET_LDVTEC4:
+                case CommandId.GetTecLdThreshold:
                     // The threshold counts as calibrated unless the reply contains "22620".
                     TecLdCalibrated = !resp.Resp.Contains("22620");
                     break;
 
-                case CommandId.GET_ADCH_MAP:
+                case CommandId.GetAdChannels:
                     // The map is replaced only when the reply has exactly one field per channel,
                     // so a short reply keeps the previous map and SaveCommand can always index all
                     // eight entries.
@@ -427,14 +427,14 @@ namespace BelbeNo
             {
                 if (GetValues)
                 {
-                    SendCommand(CommandId.GET_TEC1md);
-                    SendCommand(CommandId.GET_TEC2md);
-                    SendCommand(CommandId.GET_TEC3md);
-                    SendCommand(CommandId.GET_TEC4md);
-                    SendCommand(CommandId.GET_TEC5md);
-                    SendCommand(CommandId.GET_LRF);
-                    SendCommand(CommandId.GET_MAX_LASER_REPETITION_RATE);
-                    SendCommand(CommandId.GET_LDRPID);
+                    SendCommand(CommandId.GetTec1MaxDrive);
+                    SendCommand(CommandId.GetTec2MaxDrive);
+                    SendCommand(CommandId.GetTec3MaxDrive);
+                    SendCommand(CommandId.GetTec4MaxDrive);
+                    SendCommand(CommandId.GetTec5MaxDrive);
+                    SendCommand(CommandId.GetLaserRepetitionRate);
+                    SendCommand(CommandId.GetMaxLaserRepetitionRate);
+                    SendCommand(CommandId.GetLaserRepetitionRatePid);
                 }
 
                 if (GetAdChMapEtc)
@@ -442,16 +442,16 @@ namespace BelbeNo
                     // The flag is cleared before sending, so the map fetch happens once per
                     // GET_ADCH reply rather than on every tick.
                     GetAdChMapEtc = false;
-                    SendCommand(CommandId.GET_ADCH_MAP);
-                    SendCommand(CommandId.GET_LDVTEC4);
+                    SendCommand(CommandId.GetAdChannels);
+                    SendCommand(CommandId.GetTecLdThreshold);
                 }
 
-                SendCommand(CommandId.GET_TEC1ES);
-                SendCommand(CommandId.GET_TEC2ES);
-                SendCommand(CommandId.GET_TEC3ES);
-                SendCommand(CommandId.GET_TEC4ES);
-                SendCommand(CommandId.GET_TEC5ES);
-                SendCommand(CommandId.READ_NEV);
+                SendCommand(CommandId.GetTec1EnabledState);
+                SendCommand(CommandId.GetTec2EnabledState);
+                SendCommand(CommandId.GetTec3EnabledState);
+                SendCommand(CommandId.GetTec4EnabledState);
+                SendCommand(CommandId.GetTec5EnabledState);
+                SendCommand(CommandId.ReadNeVolt);
 
                 // The base poll runs last and only on ticks that queued this class's commands.
                 base.timerComm_Tick(sender, e);
@@ -613,172 +613,172 @@ namespace BelbeNo
         {
             base.BuildDictionary();
 
-            cmdDict.Add(CommandId.GET_TEC1_PID, new CommandInfo("gpidtec1?", "Get PID parameters for TEC1.", true, true));
-            cmdDict.Add(CommandId.GET_TEC2_PID, new CommandInfo("gpidtec2?", "Get PID parameters for TEC2.", true, true));
-            cmdDict.Add(CommandId.GET_TEC3_PID, new CommandInfo("gpidtec3?", "Get PID parameters for TEC3.", true, true));
-            cmdDict.Add(CommandId.GET_TEC4_PID, new CommandInfo("gpidtec4?", "Get PID parameters for TEC4.", true, true));
-            cmdDict.Add(CommandId.GET_TEC5_PID, new CommandInfo("gpidtec5?", "Get PID parameters for TEC5.", true, true));
+            cmdDict.Add(CommandId.GetPidForTec1, new CommandInfo("gpidtec1?", "Get PID parameters for TEC1.", true, true));
+            cmdDict.Add(CommandId.GetPidForTec2, new CommandInfo("gpidtec2?", "Get PID parameters for TEC2.", true, true));
+            cmdDict.Add(CommandId.GetPidForTec3, new CommandInfo("gpidtec3?", "Get PID parameters for TEC3.", true, true));
+            cmdDict.Add(CommandId.GetPidForTec4, new CommandInfo("gpidtec4?", "Get PID parameters for TEC4.", true, true));
+            cmdDict.Add(CommandId.GetPidForTec5, new CommandInfo("gpidtec5?", "Get PID parameters for TEC5.", true, true));
 
-            cmdDict.Add(CommandId.SET_TEC1_PID, new CommandInfo("spidtec1", "Set PID parameters for TEC1.", true, true));
-            cmdDict.Add(CommandId.SET_TEC2_PID, new CommandInfo("spidtec2", "Set PID parameters for TEC2.", true, true));
-            cmdDict.Add(CommandId.SET_TEC3_PID, new CommandInfo("spidtec3", "Set PID parameters for TEC3.", true, true));
-            cmdDict.Add(CommandId.SET_TEC4_PID, new CommandInfo("spidtec4", "Set PID parameters for TEC4.", true, true));
-            cmdDict.Add(CommandId.SET_TEC5_PID, new CommandInfo("spidtec5", "Set PID parameters for TEC5.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec1, new CommandInfo("spidtec1", "Set PID parameters for TEC1.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec2, new CommandInfo("spidtec2", "Set PID parameters for TEC2.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec3, new CommandInfo("spidtec3", "Set PID parameters for TEC3.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec4, new CommandInfo("spidtec4", "Set PID parameters for TEC4.", true, true));
+            cmdDict.Add(CommandId.SetPidForTec5, new CommandInfo("spidtec5", "Set PID parameters for TEC5.", true, true));
 
-            cmdDict.Add(CommandId.SET_TEC1_TEMPERATURE, new CommandInfo("stec1t", "Set TEC1 temperature.", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC2_TEMPERATURE, new CommandInfo("stec2t", "Set TEC2 temperature.", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC3_TEMPERATURE, new CommandInfo("stec3t", "Set TEC3 temperature.", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC4_TEMPERATURE, new CommandInfo("stec4t", "Set TEC4 temperature.", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC5_TEMPERATURE, new CommandInfo("stec5t", "Set TEC5 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SetTec1Temperature, new CommandInfo("stec1t", "Set TEC1 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SetTec2Temperature, new CommandInfo("stec2t", "Set TEC2 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SetTec3Temperature, new CommandInfo("stec3t", "Set TEC3 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SetTec4Temperature, new CommandInfo("stec4t", "Set TEC4 temperature.", true, true, true));
+            cmdDict.Add(CommandId.SetTec5Temperature, new CommandInfo("stec5t", "Set TEC5 temperature.", true, true, true));
 
-            cmdDict.Add(CommandId.GET_TEC1_TEMPERATURE, new CommandInfo("gtec1t?", "Get TEC1 temperature.", true, true));
-            cmdDict.Add(CommandId.GET_TEC2_TEMPERATURE, new CommandInfo("gtec2t?", "Get TEC2 temperature.", true, true));
-            cmdDict.Add(CommandId.GET_TEC3_TEMPERATURE, new CommandInfo("gtec3t?", "Get TEC3 temperature.", true, true));
-            cmdDict.Add(CommandId.GET_TEC4_TEMPERATURE, new CommandInfo("gtec4t?", "Get TEC4 temperature.", true, true));
-            cmdDict.Add(CommandId.GET_TEC5_TEMPERATURE, new CommandInfo("gtec5t?", "Get TEC5 temperature.", true, true));
+            cmdDict.Add(CommandId.GetTec1Temperature, new CommandInfo("gtec1t?", "Get TEC1 temperature.", true, true));
+            cmdDict.Add(CommandId.GetTec2Temperature, new CommandInfo("gtec2t?", "Get TEC2 temperature.", true, true));
+            cmdDict.Add(CommandId.GetTec3Temperature, new CommandInfo("gtec3t?", "Get TEC3 temperature.", true, true));
+            cmdDict.Add(CommandId.GetTec4Temperature, new CommandInfo("gtec4t?", "Get TEC4 temperature.", true, true));
+            cmdDict.Add(CommandId.GetTec5Temperature, new CommandInfo("gtec5t?", "Get TEC5 temperature.", true, true));
 
-            cmdDict.Add(CommandId.READ_TEC1_TEMPERATURE, new CommandInfo("rtec1t?", "Read TEC1 temperature.", true, true));
-            cmdDict.Add(CommandId.READ_TEC2_TEMPERATURE, new CommandInfo("rtec2t?", "Read TEC2 temperature.", true, true));
-            cmdDict.Add(CommandId.READ_TEC3_TEMPERATURE, new CommandInfo("rtec3t?", "Read TEC3 temperature.", true, true));
-            cmdDict.Add(CommandId.READ_TEC4_TEMPERATURE, new CommandInfo("rtec4t?", "Read TEC4 temperature.", true, true));
-            cmdDict.Add(CommandId.READ_TEC5_TEMPERATURE, new CommandInfo("rtec5t?", "Read TEC5 temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTec1Temperature, new CommandInfo("rtec1t?", "Read TEC1 temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTec2Temperature, new CommandInfo("rtec2t?", "Read TEC2 temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTec3Temperature, new CommandInfo("rtec3t?", "Read TEC3 temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTec4Temperature, new CommandInfo("rtec4t?", "Read TEC4 temperature.", true, true));
+            cmdDict.Add(CommandId.ReadTec5Temperature, new CommandInfo("rtec5t?", "Read TEC5 temperature.", true, true));
 
-            cmdDict.Add(CommandId.DISABLE_TEC1, new CommandInfo("dtec1", "Disable TEC1.", true, true, true));
-            cmdDict.Add(CommandId.DISABLE_TEC2, new CommandInfo("dtec2", "Disable TEC2.", true, true, true));
-            cmdDict.Add(CommandId.DISABLE_TEC3, new CommandInfo("dtec3", "Disable TEC3.", true, true, true));
-            cmdDict.Add(CommandId.DISABLE_TEC4, new CommandInfo("dtec4", "Disable TEC4.", true, true, true));
-            cmdDict.Add(CommandId.DISABLE_TEC5, new CommandInfo("dtec5", "Disable TEC5.", true, true, true));
+            cmdDict.Add(CommandId.DisableTec1, new CommandInfo("dtec1", "Disable TEC1.", true, true, true));
+            cmdDict.Add(CommandId.DisableTec2, new CommandInfo("dtec2", "Disable TEC2.", true, true, true));
+            cmdDict.Add(CommandId.DisableTec3, new CommandInfo("dtec3", "Disable TEC3.", true, true, true));
+            cmdDict.Add(CommandId.DisableTec4, new CommandInfo("dtec4", "Disable TEC4.", true, true, true));
+            cmdDict.Add(CommandId.DisableTec5, new CommandInfo("dtec5", "Disable TEC5.", true, true, true));
 
-            cmdDict.Add(CommandId.ENABLE_TEC1, new CommandInfo("etec1", "Enable TEC1.", true, true, true));
-            cmdDict.Add(CommandId.ENABLE_TEC2, new CommandInfo("etec2", "Enable TEC2.", true, true, true));
-            cmdDict.Add(CommandId.ENABLE_TEC3, new CommandInfo("etec3", "Enable TEC3.", true, true, true));
-            cmdDict.Add(CommandId.ENABLE_TEC4, new CommandInfo("etec4", "Enable TEC4.", true, true, true));
-            cmdDict.Add(CommandId.ENABLE_TEC5, new CommandInfo("etec5", "Enable TEC5.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec1, new CommandInfo("etec1", "Enable TEC1.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec2, new CommandInfo("etec2", "Enable TEC2.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec3, new CommandInfo("etec3", "Enable TEC3.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec4, new CommandInfo("etec4", "Enable TEC4.", true, true, true));
+            cmdDict.Add(CommandId.EnableTec5, new CommandInfo("etec5", "Enable TEC5.", true, true, true));
 
-            cmdDict.Add(CommandId.GET_TEC1ES, new CommandInfo("gtec1es?", "Get TEC1 enable state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC2ES, new CommandInfo("gtec2es?", "Get TEC2 enable state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC3ES, new CommandInfo("gtec3es?", "Get TEC3 enable state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC4ES, new CommandInfo("gtec4es?", "Get TEC4 enable state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC5ES, new CommandInfo("gtec5es?", "Get TEC5 enable state.", true, true));
+            cmdDict.Add(CommandId.GetTec1EnabledState, new CommandInfo("gtec1es?", "Get TEC1 enable state.", true, true));
+            cmdDict.Add(CommandId.GetTec2EnabledState, new CommandInfo("gtec2es?", "Get TEC2 enable state.", true, true));
+            cmdDict.Add(CommandId.GetTec3EnabledState, new CommandInfo("gtec3es?", "Get TEC3 enable state.", true, true));
+            cmdDict.Add(CommandId.GetTec4EnabledState, new CommandInfo("gtec4es?", "Get TEC4 enable state.", true, true));
+            cmdDict.Add(CommandId.GetTec5EnabledState, new CommandInfo("gtec5es?", "Get TEC5 enable state.", true, true));
 
-            cmdDict.Add(CommandId.RUN_TEC1, new CommandInfo("rtec1", "Run TEC1.", true, true, true));
-            cmdDict.Add(CommandId.RUN_TEC2, new CommandInfo("rtec2", "Run TEC2.", true, true, true));
-            cmdDict.Add(CommandId.RUN_TEC3, new CommandInfo("rtec3", "Run TEC3.", true, true, true));
-            cmdDict.Add(CommandId.RUN_TEC4, new CommandInfo("rtec4", "Run TEC4.", true, true, true));
-            cmdDict.Add(CommandId.RUN_TEC5, new CommandInfo("rtec5", "Run TEC5.", true, true, true));
+            cmdDict.Add(CommandId.RunTec1, new CommandInfo("rtec1", "Run TEC1.", true, true, true));
+            cmdDict.Add(CommandId.RunTec2, new CommandInfo("rtec2", "Run TEC2.", true, true, true));
+            cmdDict.Add(CommandId.RunTec3, new CommandInfo("rtec3", "Run TEC3.", true, true, true));
+            cmdDict.Add(CommandId.RunTec4, new CommandInfo("rtec4", "Run TEC4.", true, true, true));
+            cmdDict.Add(CommandId.RunTec5, new CommandInfo("rtec5", "Run TEC5.", true, true, true));
 
-            cmdDict.Add(CommandId.STOP_TEC1, new CommandInfo("stec1", "Stop TEC1.", true, true, true));
-            cmdDict.Add(CommandId.STOP_TEC2, new CommandInfo("stec2", "Stop TEC2.", true, true, true));
-            cmdDict.Add(CommandId.STOP_TEC3, new CommandInfo("stec3", "Stop TEC3.", true, true, true));
-            cmdDict.Add(CommandId.STOP_TEC4, new CommandInfo("stec4", "Stop TEC4.", true, true, true));
-            cmdDict.Add(CommandId.STOP_TEC5, new CommandInfo("stec5", "Stop TEC5.", true, true, true));
+            cmdDict.Add(CommandId.StopTec1, new CommandInfo("stec1", "Stop TEC1.", true, true, true));
+            cmdDict.Add(CommandId.StopTec2, new CommandInfo("stec2", "Stop TEC2.", true, true, true));
+            cmdDict.Add(CommandId.StopTec3, new CommandInfo("stec3", "Stop TEC3.", true, true, true));
+            cmdDict.Add(CommandId.StopTec4, new CommandInfo("stec4", "Stop TEC4.", true, true, true));
+            cmdDict.Add(CommandId.StopTec5, new CommandInfo("stec5", "Stop TEC5.", true, true, true));
 
             // These three IDs are registered with a false first flag, unlike the per-TEC run and
             // stop commands.
-            cmdDict.Add(CommandId.X, new CommandInfo("xten", "Run/Stop TEC2.", false, true));
-            cmdDict.Add(CommandId.T2, new CommandInfo("t2en", "Run/Stop TEC3.", false, true));
-            cmdDict.Add(CommandId.L, new CommandInfo("lten", "Run/Stop TEC4.", false, true));
+            cmdDict.Add(CommandId.RunStopTec2, new CommandInfo("xten", "Run/Stop TEC2.", false, true));
+            cmdDict.Add(CommandId.RunStopTec3, new CommandInfo("t2en", "Run/Stop TEC3.", false, true));
+            cmdDict.Add(CommandId.RunStopTec4, new CommandInfo("lten", "Run/Stop TEC4.", false, true));
 
-            cmdDict.Add(CommandId.GET_TEC1RS, new CommandInfo("gtec1rs?", "Get TEC1 run state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC2RS, new CommandInfo("gtec2rs?", "Get TEC2 run state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC3RS, new CommandInfo("gtec3rs?", "Get TEC3 run state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC4RS, new CommandInfo("gtec4rs?", "Get TEC4 run state.", true, true));
-            cmdDict.Add(CommandId.GET_TEC5RS, new CommandInfo("gtec5rs?", "Get TEC5 run state.", true, true));
+            cmdDict.Add(CommandId.GetTec1RunState, new CommandInfo("gtec1rs?", "Get TEC1 run state.", true, true));
+            cmdDict.Add(CommandId.GetTec2RunState, new CommandInfo("gtec2rs?", "Get TEC2 run state.", true, true));
+            cmdDict.Add(CommandId.GetTec3RunState, new CommandInfo("gtec3rs?", "Get TEC3 run state.", true, true));
+            cmdDict.Add(CommandId.GetTec4RunState, new CommandInfo("gtec4rs?", "Get TEC4 run state.", true, true));
+            cmdDict.Add(CommandId.GetTec5RunState, new CommandInfo("gtec5rs?", "Get TEC5 run state.", true, true));
 
-            cmdDict.Add(CommandId.READ_TEC1DRV, new CommandInfo("rtec1drv?", "Read TEC1 drive %.", true, true));
-            cmdDict.Add(CommandId.READ_TEC2DRV, new CommandInfo("rtec2drv?", "Read TEC2 drive %.", true, true));
-            cmdDict.Add(CommandId.READ_TEC3DRV, new CommandInfo("rtec3drv?", "Read TEC3 drive %.", true, true));
-            cmdDict.Add(CommandId.READ_TEC4DRV, new CommandInfo("rtec4drv?", "Read TEC4 drive %.", true, true));
-            cmdDict.Add(CommandId.READ_TEC5DRV, new CommandInfo("rtec5drv?", "Read TEC5 drive %.", true, true));
+            cmdDict.Add(CommandId.ReadTec1Drive, new CommandInfo("rtec1drv?", "Read TEC1 drive %.", true, true));
+            cmdDict.Add(CommandId.ReadTec2Drive, new CommandInfo("rtec2drv?", "Read TEC2 drive %.", true, true));
+            cmdDict.Add(CommandId.ReadTec3Drive, new CommandInfo("rtec3drv?", "Read TEC3 drive %.", true, true));
+            cmdDict.Add(CommandId.ReadTec4Drive, new CommandInfo("rtec4drv?", "Read TEC4 drive %.", true, true));
+            cmdDict.Add(CommandId.ReadTec5Drive, new CommandInfo("rtec5drv?", "Read TEC5 drive %.", true, true));
 
-            cmdDict.Add(CommandId.SET_TEC1_MD, new CommandInfo("st1md", "Set TEC1 max drive (0-100%).", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC2_MD, new CommandInfo("st2md", "Set TEC2 max drive (0-100%).", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC3_MD, new CommandInfo("st3md", "Set TEC3 max drive (0-100%).", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC4_MD, new CommandInfo("st4md", "Set TEC4 max drive (0-100%).", true, true, true));
-            cmdDict.Add(CommandId.SET_TEC5_MD, new CommandInfo("st5md", "Set TEC5 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SetTec1MaxDrive, new CommandInfo("st1md", "Set TEC1 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SetTec2MaxDrive, new CommandInfo("st2md", "Set TEC2 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SetTec3MaxDrive, new CommandInfo("st3md", "Set TEC3 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SetTec4MaxDrive, new CommandInfo("st4md", "Set TEC4 max drive (0-100%).", true, true, true));
+            cmdDict.Add(CommandId.SetTec5MaxDrive, new CommandInfo("st5md", "Set TEC5 max drive (0-100%).", true, true, true));
 
-            cmdDict.Add(CommandId.GET_TEC1md, new CommandInfo("gt1md?", "Get TEC1 max drive.", true, true));
-            cmdDict.Add(CommandId.GET_TEC2md, new CommandInfo("gt2md?", "Get TEC2 max drive.", true, true));
-            cmdDict.Add(CommandId.GET_TEC3md, new CommandInfo("gt3md?", "Get TEC3 max drive.", true, true));
-            cmdDict.Add(CommandId.GET_TEC4md, new CommandInfo("gt4md?", "Get TEC4 max drive.", true, true));
-            cmdDict.Add(CommandId.GET_TEC5md, new CommandInfo("gt5md?", "Get TEC5 max drive.", true, true));
+            cmdDict.Add(CommandId.GetTec1MaxDrive, new CommandInfo("gt1md?", "Get TEC1 max drive.", true, true));
+            cmdDict.Add(CommandId.GetTec2MaxDrive, new CommandInfo("gt2md?", "Get TEC2 max drive.", true, true));
+            cmdDict.Add(CommandId.GetTec3MaxDrive, new CommandInfo("gt3md?", "Get TEC3 max drive.", true, true));
+            cmdDict.Add(CommandId.GetTec4MaxDrive, new CommandInfo("gt4md?", "Get TEC4 max drive.", true, true));
+            cmdDict.Add(CommandId.GetTec5MaxDrive, new CommandInfo("gt5md?", "Get TEC5 max drive.", true, true));
 
-            cmdDict.Add(CommandId.SET_ADCH_MAP, new CommandInfo("sadch", "Set ADC Channel Mapping.", true, true));
-            cmdDict.Add(CommandId.GET_ADCH_MAP, new CommandInfo("gadch?", "Get ADC Channel Mapping.", true, true));
+            cmdDict.Add(CommandId.SetAdChannels, new CommandInfo("sadch", "Set ADC Channel Mapping.", true, true));
+            cmdDict.Add(CommandId.GetAdChannels, new CommandInfo("gadch?", "Get ADC Channel Mapping.", true, true));
 
-            cmdDict.Add(CommandId.ENABLE_LDVTEC4_CALIBRATION, new CommandInfo("et4thc", "Enable TEC 4 Threshold Calibration.", true, true));
-            cmdDict.Add(CommandId.READ_LDVTEC4, new CommandInfo("rt4th?", "Read (just calibrated) TEC 4 Threshold.", true, true));
-            cmdDict.Add(CommandId.SET_LDVTEC4, new CommandInfo("st4th", "Set TEC 4 Threshold.", true, true));
-            cmdDict.Add(CommandId.GET_LDVTEC4, new CommandInfo("gt4th?", "Get TEC 4 Threshold.", true, true));
-            cmdDict.Add(CommandId.GET_DEFAULT_LDVTEC4, new CommandInfo("gt4dth?", "Get TEC 4 Default Threshold.", true, true));
-            cmdDict.Add(CommandId.WRITE_FACTORY_DEFAULT_LASERINFO, new CommandInfo("@wfdli", "Write factory default laser info.", true, true));
+            cmdDict.Add(CommandId.EnableTeclLdThresholdCalibration, new CommandInfo("et4thc", "Enable TEC 4 Threshold Calibration.", true, true));
+            cmdDict.Add(CommandId.ReadTecLdThreshold, new CommandInfo("rt4th?", "Read (just calibrated) TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.SetTecLdThreshold, new CommandInfo("st4th", "Set TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.GetTecLdThreshold, new CommandInfo("gt4th?", "Get TEC 4 Threshold.", true, true));
+            cmdDict.Add(CommandId.GetTecLdDefaultThreshold, new CommandInfo("gt4dth?", "Get TEC 4 Default Threshold.", true, true));
+            cmdDict.Add(CommandId.WriteFactoryDefaultLaserInfo, new CommandInfo("@wfdli", "Write factory default laser info.", true, true));
 
-            cmdDict.Add(CommandId.DISABLE_FIVE_VOLT_DI, new CommandInfo("d5vdis", "Disable 5V direct input start.", true, true, true));
-            cmdDict.Add(CommandId.ENABLE_FIVE_VOLT_DI, new CommandInfo("e5vdis", "Enable 5V direct input start.", true, true, true));
+            cmdDict.Add(CommandId.Disable5VDirectInputStart, new CommandInfo("d5vdis", "Disable 5V direct input start.", true, true, true));
+            cmdDict.Add(CommandId.Enable5VDirectInputStart, new CommandInfo("e5vdis", "Enable 5V direct input start.", true, true, true));
 
-            cmdDict.Add(CommandId.DISABLE_DI_SDR, new CommandInfo("@cobasdr", "Enable/disable direct control.", false, false));
-            cmdDict.Add(CommandId.GET_DI_SDR, new CommandInfo("gdies?", "Get direct input enable state.", true, true));
-            cmdDict.Add(CommandId.GET_DI_SDR_EX, new CommandInfo("@cobasdr?", "Get direct input enable state.", false, false));
+            cmdDict.Add(CommandId.EnableDisableDirectInput, new CommandInfo("@cobasdr", "Enable/disable direct control.", false, false));
+            cmdDict.Add(CommandId.GetDirectInputEnableState, new CommandInfo("gdies?", "Get direct input enable state.", true, true));
+            cmdDict.Add(CommandId.GetDirectInputEnableState2, new CommandInfo("@cobasdr?", "Get direct input enable state.", false, false));
 
-            cmdDict.Add(CommandId.SET_WARMUP_DELAY, new CommandInfo("swud", "Set warm up delay.", true, true));
-            cmdDict.Add(CommandId.GET_WARMUP_DELAY, new CommandInfo("gwud?", "Get warm up delay.", true, true));
+            cmdDict.Add(CommandId.SetWarmUpDelay, new CommandInfo("swud", "Set warm up delay.", true, true));
+            cmdDict.Add(CommandId.GetWarmUpDelay, new CommandInfo("gwud?", "Get warm up delay.", true, true));
 
-            cmdDict.Add(CommandId.SET_WARMUP_CURRENT, new CommandInfo("sawuc", "Set autostart warm up current.", true, true));
-            cmdDict.Add(CommandId.GET_WARMUP_CURRENT, new CommandInfo("gawuc?", "Get autostart warm up current.", true, true));
+            cmdDict.Add(CommandId.SetAutostartWarmUpCurrent, new CommandInfo("sawuc", "Set autostart warm up current.", true, true));
+            cmdDict.Add(CommandId.GetAutostartWarmUpCurrent, new CommandInfo("gawuc?", "Get autostart warm up current.", true, true));
 
-            cmdDict.Add(CommandId.SET_AUTOSTART_FINAL_CURR, new CommandInfo("safc", "Set autostart final up current.", true, true));
-            cmdDict.Add(CommandId.GET_AUTOSTART_FINAL_CURR, new CommandInfo("gafc?", "Get autostart final current.", true, true));
+            cmdDict.Add(CommandId.SetAutostartFinalCurrent, new CommandInfo("safc", "Set autostart final up current.", true, true));
+            cmdDict.Add(CommandId.GetAutostartFinalCurrent, new CommandInfo("gafc?", "Get autostart final current.", true, true));
 
-            cmdDict.Add(CommandId.READ_LDV, new CommandInfo("rldv?", "Read laser diode voltage.", true, true));
-            cmdDict.Add(CommandId.READ_RRV, new CommandInfo("rrv?", "Read RMS voltage.", true, true));
-            cmdDict.Add(CommandId.READ_RRP, new CommandInfo("rrp?", "Read RMS percent.", true, true));
-            cmdDict.Add(CommandId.READ_NEV, new CommandInfo("rnev?", "Read noise eater monitor voltage.", true, true));
+            cmdDict.Add(CommandId.ReadLaserDiodeVoltage, new CommandInfo("rldv?", "Read laser diode voltage.", true, true));
+            cmdDict.Add(CommandId.ReadRmsVoltage, new CommandInfo("rrv?", "Read RMS voltage.", true, true));
+            cmdDict.Add(CommandId.ReadRmsPercent, new CommandInfo("rrp?", "Read RMS percent.", true, true));
+            cmdDict.Add(CommandId.ReadNeVolt, new CommandInfo("rnev?", "Read noise eater monitor voltage.", true, true));
 
-            cmdDict.Add(CommandId.ENABLE_S3, new CommandInfo("es3", "Enable S3 algorithm.", true, true));
-            cmdDict.Add(CommandId.DISABLE_S3, new CommandInfo("ds3", "Disable S3 algorithm.", true, true));
-            cmdDict.Add(CommandId.GET_S3, new CommandInfo("gs3?", "Get S3 enabled status.", true, true));
+            cmdDict.Add(CommandId.EnableS3, new CommandInfo("es3", "Enable S3 algorithm.", true, true));
+            cmdDict.Add(CommandId.DisableS3, new CommandInfo("ds3", "Disable S3 algorithm.", true, true));
+            cmdDict.Add(CommandId.GetS3, new CommandInfo("gs3?", "Get S3 enabled status.", true, true));
 
-            cmdDict.Add(CommandId.TEST, new CommandInfo("test", "Test command.", true, true));
-            cmdDict.Add(CommandId.READIO, new CommandInfo("io?", "Get some info.", true, true));
+            cmdDict.Add(CommandId.TestCmd, new CommandInfo("test", "Test command.", true, true));
+            cmdDict.Add(CommandId.GetIo, new CommandInfo("io?", "Get some info.", true, true));
 
-            cmdDict.Add(CommandId.ENTER_HIGH_CRR_SPEED, new CommandInfo("ecr", "Enter constant repetition rate", true, true, true));
+            cmdDict.Add(CommandId.EnterConstantRepetitionRate, new CommandInfo("ecr", "Enter constant repetition rate", true, true, true));
             // ENTER_LOW_CRR_SPEED and ENTER_SINGLE_MODE share descriptions with their "e"
             // counterparts but have both first flags set to false.
-            cmdDict.Add(CommandId.ENTER_LOW_CRR_SPEED, new CommandInfo("cr", "Enter constant repetition rate", false, false, true));
+            cmdDict.Add(CommandId.EnterConstantRepetitionRate2, new CommandInfo("cr", "Enter constant repetition rate", false, false, true));
 
-            cmdDict.Add(CommandId.SET_MAX_LASER_REPETITION_RATE, new CommandInfo("smlf", "Set Max Laser Repetition Rate", true, true, true));
-            cmdDict.Add(CommandId.GET_MAX_LASER_REPETITION_RATE, new CommandInfo("gmlf?", "Get Max Laser Repetition Rate", true, true));
+            cmdDict.Add(CommandId.SetMaxLaserRepetitionRate, new CommandInfo("smlf", "Set Max Laser Repetition Rate", true, true, true));
+            cmdDict.Add(CommandId.GetMaxLaserRepetitionRate, new CommandInfo("gmlf?", "Get Max Laser Repetition Rate", true, true));
 
-            cmdDict.Add(CommandId.SET_LASER_REPETITION_RATE, new CommandInfo("slf", "Set Laser Repetition Rate", false, false, true));
-            cmdDict.Add(CommandId.GET_LASER_REPETITION_RATE, new CommandInfo("glf?", "Get Laser Repetition Rate", false, false));
-            cmdDict.Add(CommandId.READ_LASER_REPETITION_RATE, new CommandInfo("rlf?", "Read Laser Repetition Rate", false, false));
+            cmdDict.Add(CommandId.SetLaserRepetitionRate, new CommandInfo("slf", "Set Laser Repetition Rate", false, false, true));
+            cmdDict.Add(CommandId.GetLaserRepetitionRate, new CommandInfo("glf?", "Get Laser Repetition Rate", false, false));
+            cmdDict.Add(CommandId.ReadLaserRepetitionRate, new CommandInfo("rlf?", "Read Laser Repetition Rate", false, false));
 
-            cmdDict.Add(CommandId.SET_CPHV, new CommandInfo("scphv", "Set Calibration Point Hz per Volt", true, true));
-            cmdDict.Add(CommandId.GET_CPHV, new CommandInfo("gcphv?", "Get Calibration Point Hz per Volt", true, true));
+            cmdDict.Add(CommandId.SetCalibrationPointHzPerVolt, new CommandInfo("scphv", "Set Calibration Point Hz per Volt", true, true));
+            cmdDict.Add(CommandId.GetCalibrationPointHzPerVolt, new CommandInfo("gcphv?", "Get Calibration Point Hz per Volt", true, true));
 
-            cmdDict.Add(CommandId.CALIBRATE_HIGH_LASER_REPETITION_RATE, new CommandInfo("chf", "Calibrate high repetition rate", true, true));
-            cmdDict.Add(CommandId.CALIBRATE_LOW_LASER_REPETITION_RATE, new CommandInfo("clf", "Calibrate low  repetition rate", true, true));
+            cmdDict.Add(CommandId.CalibrateHighRepetitionRate, new CommandInfo("chf", "Calibrate high repetition rate", true, true));
+            cmdDict.Add(CommandId.CalibrateLowRepetitionRate, new CommandInfo("clf", "Calibrate low  repetition rate", true, true));
 
-            cmdDict.Add(CommandId.ENTER_BURST_MODE, new CommandInfo("ebm", "Enter burst mode", true, true, true));
-            cmdDict.Add(CommandId.ENTER_SINGLE_MODE, new CommandInfo("bm", "Enter burst mode", false, false, true));
-            cmdDict.Add(CommandId.SET_TICKS_LASER_ON, new CommandInfo("stlon", "Set number of ticks laser ON", false, false));
-            cmdDict.Add(CommandId.GET_TICKS_LASER_ON, new CommandInfo("gtlon?", "Get number of ticks laser ON", false, false));
-            cmdDict.Add(CommandId.SET_TICKS_LASER_OFF, new CommandInfo("stloff", "Set number of ticks laser OFF", false, false));
-            cmdDict.Add(CommandId.GET_TICKS_LASER_OFF, new CommandInfo("gtloff?", "Get number of ticks laser OFF", false, false));
+            cmdDict.Add(CommandId.EnterBurstMode, new CommandInfo("ebm", "Enter burst mode", true, true, true));
+            cmdDict.Add(CommandId.EnterBurstMode2, new CommandInfo("bm", "Enter burst mode", false, false, true));
+            cmdDict.Add(CommandId.SetNumberOfTicksLaserOn, new CommandInfo("stlon", "Set number of ticks laser ON", false, false));
+            cmdDict.Add(CommandId.GetNumberOfTicksLaserOn, new CommandInfo("gtlon?", "Get number of ticks laser ON", false, false));
+            cmdDict.Add(CommandId.SetNumberOfTicksLaserOff, new CommandInfo("stloff", "Set number of ticks laser OFF", false, false));
+            cmdDict.Add(CommandId.GetNumberOfTicksLaserOff, new CommandInfo("gtloff?", "Get number of ticks laser OFF", false, false));
 
-            cmdDict.Add(CommandId.SET_LOW_LASER_CURRENT, new CommandInfo("silow", "Set the low laser current", false, false));
-            cmdDict.Add(CommandId.GET_LOW_LASER_CURRENT, new CommandInfo("gilow?", "Get the low laser current", false, false));
-            cmdDict.Add(CommandId.SET_HIGH_LASER_CURRENT, new CommandInfo("sihigh", "Set the high laser current", false, false));
-            cmdDict.Add(CommandId.GET_HIGH_LASER_CURRENT, new CommandInfo("gihigh?", "Get the high laser current", false, false));
+            cmdDict.Add(CommandId.SetLowLaserCurrent, new CommandInfo("silow", "Set the low laser current", false, false));
+            cmdDict.Add(CommandId.GetLowLaserCurrent, new CommandInfo("gilow?", "Get the low laser current", false, false));
+            cmdDict.Add(CommandId.SetHighLaserCurrent, new CommandInfo("sihigh", "Set the high laser current", false, false));
+            cmdDict.Add(CommandId.GetHighLaserCurrent, new CommandInfo("gihigh?", "Get the high laser current", false, false));
 
-            cmdDict.Add(CommandId.SET_WAVELEN, new CommandInfo("swl", "Set wave length", false, false, true));
-            cmdDict.Add(CommandId.GET_WAVELEN, new CommandInfo("gwl?", "Get wave length", false, false));
+            cmdDict.Add(CommandId.SetWavelength, new CommandInfo("swl", "Set wave length", false, false, true));
+            cmdDict.Add(CommandId.GetWavelength, new CommandInfo("gwl?", "Get wave length", false, false));
 
-            cmdDict.Add(CommandId.CALIBRATE_HIGH_POWER, new CommandInfo("chp", "Calibrate high power", true, true));
-            cmdDict.Add(CommandId.CALIBRATE_LOW_POWER, new CommandInfo("clp", "Calibrate low power", true, true));
+            cmdDict.Add(CommandId.CalibrateHighPower, new CommandInfo("chp", "Calibrate high power", true, true));
+            cmdDict.Add(CommandId.CalibrateLowPower, new CommandInfo("clp", "Calibrate low power", true, true));
 
-            cmdDict.Add(CommandId.SET_LDRPID, new CommandInfo("slrpid", "Set Laser Repetition rate PID Constants", true, true));
-            cmdDict.Add(CommandId.GET_LDRPID, new CommandInfo("glrpid?", "Get Laser Repetition rate PID Constants", true, true));
+            cmdDict.Add(CommandId.SetLaserRepetitionRatePid, new CommandInfo("slrpid", "Set Laser Repetition rate PID Constants", true, true));
+            cmdDict.Add(CommandId.GetLaserRepetitionRatePid, new CommandInfo("glrpid?", "Get Laser Repetition rate PID Constants", true, true));
         }
     }
 }

@@ -1804,7 +1804,7 @@ namespace SelraTo.Laser
 
         #region Send Respond Methods
 
-        protected virtual bool SendCommand(CommandId commandId, string arg)
+        protected virtual bool SendCommand(CommandId commandId, string arg = "")
         {
             if (!this.IsConnected())
             {
@@ -1920,7 +1920,7 @@ namespace SelraTo.Laser
         /// <param name="resp">The respons string to parse</param>
         /// <param name="outVar">The output variable</param>
         /// <param name="defaultValue">The default value if the parse failed</param>
-        protected void ParseFloatResponse(string resp, out float outVar, float defaultValue)
+        protected void ParseFloatResponse(string resp, out float outVar, float defaultValue = 0.0f)
         {
             float c;
 

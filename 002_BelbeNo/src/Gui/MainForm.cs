@@ -1575,6 +1575,7 @@ namespace BelbeNo.Gui
             this.lbAutostartState.Name = "lbAutostartState";
             this.lbAutostartState.Size = new System.Drawing.Size(112, 95);
             this.lbAutostartState.TabIndex = 2;
+            this.lbAutostartState.SelectedIndexChanged += new System.EventHandler(this.lbAutostartState_SelectedIndexChanged);
             // 
             // buttonAbort
             // 
@@ -2410,16 +2411,16 @@ namespace BelbeNo.Gui
                 pbLed1.Image = _led1;
                 switch (e.CommandResponse.CommandId)
                 {
-                    case CommandId.laser_on:
+                    case CommandId.LaserDiodeEnable:
                         buttonLaserOn.Enabled = false;
                         buttonLaserOff.Enabled = true;
                         break;
-                    case CommandId.laser_off:
-                    case CommandId.laser_abort:
+                    case CommandId.LaserDisable:
+                    case CommandId.Abort:
                         buttonLaserOn.Enabled = true;
                         buttonLaserOff.Enabled = false;
                         break;
-                    case CommandId.autostart_enable_get:
+                    case CommandId.GetAutostartState:
                         cbAutostartEnable.Checked = laser.AutoStart;
                         buttonLaserOn.Enabled = !laser.AutoStart;
                         buttonLaserOff.Enabled = !laser.AutoStart;
@@ -2427,72 +2428,72 @@ namespace BelbeNo.Gui
                         buttonAbort.Enabled = laser.AutoStart;
                         buttonRestart.Enabled = laser.AutoStart;
                         break;
-                    case CommandId.ls_warm_up_current_get:
+                    case CommandId.GetAutostartWarmUpCurrent:
                         tbSetWarmUpCurrent.Text = laser.WarmUpCurrent.ToString("0.000",  new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ls_warm_up_delay_get:
+                    case CommandId.GetWarmUpDelay:
                         tbSetWarmUpTime.Text = laser.WarmUpTime.ToString("0", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ls_current_set_pt_get:
+                    case CommandId.GetLaserCurrent:
                         tbSetCurrent.Text = laser.LaserCurrentSetPoint.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ls_current_act_get:
+                    case CommandId.ReadLaserCurrent:
                         tbCurrent.Text = laser.LaserCurrent.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.lhs_act_temp_get:
+                    case CommandId.ReadTec1Temperature:
                         tbTec1Temp.Text = tecs[0].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         SetReadTempToolTip(tbTec1Temp, 0, tecs);
                         break;
-                    case CommandId.mbh_act_temp_get:
+                    case CommandId.ReadTec2Temperature:
                         tbTec2Temp.Text = tecs[1].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         SetReadTempToolTip(tbTec2Temp, 1, tecs);
                         break;
-                    case CommandId.mb_act_temp_get:
+                    case CommandId.ReadTec3Temperature:
                         tbTec3Temp.Text = tecs[2].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         SetReadTempToolTip(tbTec3Temp, 2, tecs);
                         break;
-                    case CommandId.internal_act_temp_get:
+                    case CommandId.ReadTec4Temperature:
                         tbTec4Temp.Text = tecs[3].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         SetReadTempToolTip(tbTec4Temp, 3, tecs);
                         break;
-                    case CommandId.ld_act_temp_get:
+                    case CommandId.ReadTec5Temperature:
                         tbTec5Temp.Text = tecs[4].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         SetReadTempToolTip(tbTec5Temp, 4, tecs);
                         break;
-                    case CommandId.lhs_enable_get:
+                    case CommandId.GetTec1EnabledState:
                         cbTec1Ena.Checked = tecs[0].Enabled;
                         break;
-                    case CommandId.mbh_enable_get:
+                    case CommandId.GetTec2EnabledState:
                         cbTec2Ena.Checked = tecs[1].Enabled;
                         break;
-                    case CommandId.mb_enable_get:
+                    case CommandId.GetTec3EnabledState:
                         cbTec3Ena.Checked = tecs[2].Enabled;
                         break;
-                    case CommandId.internal_enable_get:
+                    case CommandId.GetTec4EnabledState:
                         cbTec4Ena.Checked = tecs[3].Enabled;
                         break;
-                    case CommandId.ld_enable_get:
+                    case CommandId.GetTec5EnabledState:
                         cbTec5Ena.Checked = tecs[4].Enabled;
                         break;
-                    case CommandId.lhs_drive_get:
+                    case CommandId.ReadTec1Drive:
                         tbTec1Drive.Text = tecs[0].Drive.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.mbh_drive_get:
+                    case CommandId.ReadTec2Drive:
                         tbTec2Drive.Text = tecs[1].Drive.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.mb_drive_get:
+                    case CommandId.ReadTec3Drive:
                         tbTec3Drive.Text = tecs[2].Drive.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.internal_drive_get:
+                    case CommandId.ReadTec4Drive:
                         tbTec4Drive.Text = tecs[3].Drive.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ld_drive_get:
+                    case CommandId.ReadTec5Drive:
                         tbTec5Drive.Text = tecs[4].Drive.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ld_pow_set_pt_get:
+                    case CommandId.GetLaserPower:
                         tbSetPower.Text = laser.LaserPowerSetPoint.ToString("0.0", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.get_setpoints:
+                    case CommandId.ReadAll:
                         tbTec1Temp.Text = tecs[0].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         tbTec2Temp.Text = tecs[1].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         tbTec3Temp.Text = tecs[2].Temp.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
@@ -2735,7 +2736,7 @@ namespace BelbeNo.Gui
                             }
                         }
                         break;
-                    case CommandId.get_settings:
+                    case CommandId.ReadAllSetPoints:
                         // The set point is narrowed to float before the decimal conversion so it
                         // compares equal in setTecTemp_Tick. NumericUpDown.Value throws if the
                         // device reports a value outside the 10..160 range set on the controls.
@@ -2812,23 +2813,23 @@ namespace BelbeNo.Gui
                         tbBurstModeILow.Text = laser.LowLaserCurrent.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         tbBurstModeIHigh.Text = laser.HighLaserCurrent.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.version_get:
+                    case CommandId.GetSerialNumber:
                         tsSerNo.Text = laser.SerialNumber;
                         break;
-                    case CommandId.hours_get:
+                    case CommandId.GetOperatingHours:
                         toolStripStatusLabelHours.Text = laser.OperatingHours;
                         break;
-                    case CommandId.ldc_settings_get:
+                    case CommandId.GetLaserPid:
                         break;
-                    case CommandId.hardware_version_get:
+                    case CommandId.GetLaserModel:
                         break;
-                    case CommandId.firmware_version_get:
+                    case CommandId.GetFirmwareVersion:
                         tsFwVer.Text = laser.FirmwareVersion;
                         break;
-                    case CommandId.firmware_dates_get:
+                    case CommandId.GetFirmwareBuildDate:
                         toolTip1.SetToolTip(statusStrip1, "Firmware Date: " + laser.FirmwareDate + "\nFirmware Build Date: " + laser.FirmwareBuildDate);
                         break;
-                    case CommandId.ld_calibrated_get:
+                    case CommandId.GetCalibrateLdCurr:
                         // The laser-driver message takes priority. The TEC-LD message is written
                         // only when the laser driver is already calibrated, and the label stays
                         // visible while either calibration is missing.
@@ -2845,7 +2846,7 @@ namespace BelbeNo.Gui
                             toolStripStatusLabelCalibrated.Visible = false;
                         }
                         break;
-                    case CommandId.tec_ld_calibrated_get:
+                    case CommandId.GetTecLdThreshold:
                         if (!laser.TecLdCalibrated && laser.LdCalibrated)
                         {
                             toolStripStatusLabelCalibrated.Text = "Calibrate TEC-LD Driver";
@@ -2859,25 +2860,25 @@ namespace BelbeNo.Gui
                             toolStripStatusLabelCalibrated.Visible = false;
                         }
                         break;
-                    case CommandId.cmd_name_get:
+                    case CommandId.GetCmdName:
                         tbLastCmdFile.Text = laser.CmdName;
                         break;
-                    case CommandId.ld_rep_rate_set_pt_get:
+                    case CommandId.GetLaserRepetitionRate:
                         tbSetRepRate.Text = laser.LaserRepetitionRateSetPoint.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ld_rep_rate_act_get:
+                    case CommandId.ReadLaserRepetitionRate:
                         tbRepRate.Text = laser.LaserRepetitionRate.ToString("0.00", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ld_set_burst_mode_on_get:
+                    case CommandId.GetNumberOfTicksLaserOn:
                         tbBurstModeOnTime.Text = laser.NumberOfTicksLaserOn.ToString();
                         break;
-                    case CommandId.ld_set_burst_mode_off_get:
+                    case CommandId.GetNumberOfTicksLaserOff:
                         tbBurstModeOffTime.Text = laser.NumberOfTicksLaserOff.ToString();
                         break;
-                    case CommandId.ld_set_burst_mode_IL_get:
+                    case CommandId.GetLowLaserCurrent:
                         tbBurstModeILow.Text = laser.LowLaserCurrent.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         break;
-                    case CommandId.ld_set_burst_mode_II_get:
+                    case CommandId.GetHighLaserCurrent:
                         tbBurstModeIHigh.Text = laser.HighLaserCurrent.ToString("0.000", new System.Globalization.CultureInfo("en-US"));
                         break;
                     default:
@@ -3073,7 +3074,7 @@ namespace BelbeNo.Gui
         private void Connect()
         {
             LaserType laserType = selraTo.ConnectLaser5b(SerialPortName, SerialBaudRate);
-            if (laserType == LaserType.Laser5b)
+            if (laserType == LaserType.Gen5b)
             {
                 laser = new Gen5bLaser();          
             }
@@ -4072,7 +4073,7 @@ namespace BelbeNo.Gui
                     // shown instead of being rethrown.
                     if (File.Exists(dlg.FileName) == true)
                     {
-                        if (!laser.LoadCommand(dlg.FileName, ref err))
+                        if (!laser.LoadCommand(dlg.FileName, out err))
                         {
                             MessageBox.Show(err, "Script File Error");
                         }
