@@ -20,7 +20,7 @@ namespace LaserStandIn
         private HashSet<string> enabled = new HashSet<string>();
         private bool[] running;
         private float[] temps, drives;
-        private bool on, aborted, onOff;
+        private bool on, aborted, onOff, ldCalibrated;
         private string mode = "cp";
         private float? ipCurrent;
         private DateTime onSince, started = DateTime.Now;
@@ -232,7 +232,8 @@ namespace LaserStandIn
                     case "gfbd?": return gen6 ? "Mar  1 2024 10:00:00" : "Nov 20 2023 09:30:00";
                     case "gsn?": return gen6 ? "61234" : "51234";
                     case "goh?": return F(1000f + (float)(DateTime.Now - started).TotalHours);
-                    case "gcldct?": return "1";
+                    case "gcldct?": return B(ldCalibrated);
+                    case "cldct": ldCalibrated = true; return "OK";
                     case "ra?": return ReadAll();
                     case "rasp?": return ReadAllSetPoints();
                     case "gles?": return B(on);
