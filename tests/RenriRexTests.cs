@@ -163,6 +163,7 @@ namespace Tests
             StandIn.WaitFor(() => !Laser.Cdrh);
             Ui.Click(F<CheckBox>("cbTecEna"));
             StandIn.WaitFor(() => Laser.GetTecs()[0].Enabled && F<CheckBox>("cbTecEna").Checked);
+            StandIn.WaitFor(() => F<NumericUpDown>("nudTecSetTemp").Value == (decimal)Laser.GetTecs()[0].SetPoint);
             F<NumericUpDown>("nudTecSetTemp").Value = 31.5m;
             Ui.Click(F<CheckBox>("cbTecRunning"));
             StandIn.WaitFor(() => Laser.GetTecs()[0].SetPoint == 31.5f && Laser.GetTecs()[0].Temp == 31.5f && F<CheckBox>("cbTecRunning").Checked);

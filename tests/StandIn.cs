@@ -23,11 +23,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Waits up to 10 s for a condition, pumping the window messages meanwhile.
+        /// Waits for a condition, 10 s unless told otherwise, pumping the window messages meanwhile.
         /// </summary>
-        public static void WaitFor(Func<bool> condition, [CallerLineNumber] int line = 0)
+        public static void WaitFor(Func<bool> condition, int seconds = 10, [CallerLineNumber] int line = 0)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "timed out waiting at line " + line);

@@ -72,6 +72,7 @@ namespace Tests
             Assert.NotEqual(lines[0].Split(';')[2], lines[3].Split(';')[2]);
             laser.StopTec();
             laser.DisableTec();
+            laser.SetTecTemp("25");
         }
 
         [Fact]
