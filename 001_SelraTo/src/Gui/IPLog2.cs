@@ -66,6 +66,7 @@ namespace SelraTo.Gui
 			// 
 			// labels and boxes of the sweep
 			// 
+			this.labelStart.AutoSize = true;
 			this.labelStart.Location = new System.Drawing.Point(12, 15);
 			this.labelStart.Size = new System.Drawing.Size(110, 13);
 			this.labelStart.Text = "Start current (A):";
@@ -73,6 +74,7 @@ namespace SelraTo.Gui
 			this.textBoxStart.Size = new System.Drawing.Size(60, 20);
 			this.textBoxStart.Name = "textBoxStart";
 			this.textBoxStart.TabIndex = 0;
+			this.labelEnd.AutoSize = true;
 			this.labelEnd.Location = new System.Drawing.Point(12, 41);
 			this.labelEnd.Size = new System.Drawing.Size(110, 13);
 			this.labelEnd.Text = "End current (A):";
@@ -80,6 +82,7 @@ namespace SelraTo.Gui
 			this.textBoxEnd.Size = new System.Drawing.Size(60, 20);
 			this.textBoxEnd.Name = "textBoxEnd";
 			this.textBoxEnd.TabIndex = 1;
+			this.labelPoints.AutoSize = true;
 			this.labelPoints.Location = new System.Drawing.Point(210, 15);
 			this.labelPoints.Size = new System.Drawing.Size(110, 13);
 			this.labelPoints.Text = "Number of points:";
@@ -87,6 +90,7 @@ namespace SelraTo.Gui
 			this.textBoxPoints.Size = new System.Drawing.Size(60, 20);
 			this.textBoxPoints.Name = "textBoxPoints";
 			this.textBoxPoints.TabIndex = 2;
+			this.labelInterval.AutoSize = true;
 			this.labelInterval.Location = new System.Drawing.Point(210, 41);
 			this.labelInterval.Size = new System.Drawing.Size(110, 13);
 			this.labelInterval.Text = "Log interval (s):";
@@ -126,6 +130,7 @@ namespace SelraTo.Gui
 			this.buttonSave.TabIndex = 6;
 			this.buttonSave.Text = "Save...";
 			this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+			this.labelStatus.AutoSize = true;
 			this.labelStatus.Location = new System.Drawing.Point(260, 325);
 			this.labelStatus.Name = "labelStatus";
 			this.labelStatus.Size = new System.Drawing.Size(126, 13);

@@ -28,6 +28,7 @@ namespace SelraTo.Gui
 			// 
 			// labelPassword
 			// 
+			this.labelPassword.AutoSize = true;
 			this.labelPassword.Location = new System.Drawing.Point(12, 15);
 			this.labelPassword.Name = "labelPassword";
 			this.labelPassword.Size = new System.Drawing.Size(60, 13);

@@ -35,6 +35,7 @@ namespace SelraTo.Gui
 			// 
 			// labelPort
 			// 
+			this.labelPort.AutoSize = true;
 			this.labelPort.Location = new System.Drawing.Point(12, 15);
 			this.labelPort.Name = "labelPort";
 			this.labelPort.Size = new System.Drawing.Size(70, 13);
@@ -49,6 +50,7 @@ namespace SelraTo.Gui
 			// 
 			// labelBaudRate
 			// 
+			this.labelBaudRate.AutoSize = true;
 			this.labelBaudRate.Location = new System.Drawing.Point(12, 42);
 			this.labelBaudRate.Name = "labelBaudRate";
 			this.labelBaudRate.Size = new System.Drawing.Size(70, 13);

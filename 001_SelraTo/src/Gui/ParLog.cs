@@ -84,6 +84,7 @@ namespace SelraTo.Gui
 			// 
 			// labelRows
 			// 
+			this.labelRows.AutoSize = true;
 			this.labelRows.Location = new System.Drawing.Point(12, 45);
 			this.labelRows.Name = "labelRows";
 			this.labelRows.Size = new System.Drawing.Size(237, 13);

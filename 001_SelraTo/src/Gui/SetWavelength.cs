@@ -33,6 +33,7 @@ namespace SelraTo.Gui
 			// 
 			// labelWavelength
 			// 
+			this.labelWavelength.AutoSize = true;
 			this.labelWavelength.Location = new System.Drawing.Point(12, 15);
 			this.labelWavelength.Name = "labelWavelength";
 			this.labelWavelength.Size = new System.Drawing.Size(100, 13);
@@ -48,6 +49,7 @@ namespace SelraTo.Gui
 			// 
 			// labelLaser
 			// 
+			this.labelLaser.AutoSize = true;
 			this.labelLaser.Location = new System.Drawing.Point(12, 42);
 			this.labelLaser.Name = "labelLaser";
 			this.labelLaser.Size = new System.Drawing.Size(196, 13);
