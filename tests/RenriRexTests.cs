@@ -163,10 +163,11 @@ namespace Tests
             StandIn.WaitFor(() => !Laser.Cdrh);
             Ui.Click(F<CheckBox>("cbTecEna"));
             StandIn.WaitFor(() => Laser.GetTecs()[0].Enabled && F<CheckBox>("cbTecEna").Checked);
-            StandIn.WaitFor(() => F<NumericUpDown>("nudTecSetTemp").Value == (decimal)Laser.GetTecs()[0].SetPoint);
-            F<NumericUpDown>("nudTecSetTemp").Value = 31.5m;
             Ui.Click(F<CheckBox>("cbTecRunning"));
-            StandIn.WaitFor(() => Laser.GetTecs()[0].SetPoint == 31.5f && Laser.GetTecs()[0].Temp == 31.5f && F<CheckBox>("cbTecRunning").Checked);
+            // A set-point reading already on its way puts its value back in the box (and so to the
+            // laser), as it would for a user, who then sets it again.
+            NumericUpDown nud = F<NumericUpDown>("nudTecSetTemp");
+            StandIn.WaitFor(() => (nud.Value = 31.5m) == 31.5m && Laser.GetTecs()[0].SetPoint == 31.5f && Laser.GetTecs()[0].Temp == 31.5f && F<CheckBox>("cbTecRunning").Checked);
             Ui.Click(F<CheckBox>("cbTecRunning"));
             Ui.Click(F<CheckBox>("cbTecEna"));
             StandIn.WaitFor(() => !Laser.GetTecs()[0].Enabled && !Laser.GetTecs()[0].Running);

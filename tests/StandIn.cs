@@ -23,17 +23,21 @@ namespace Tests
         }
 
         /// <summary>
-        /// Waits for a condition, 10 s unless told otherwise, pumping the window messages meanwhile.
+        /// Waits for a condition, 10 s unless told otherwise, pumping the window messages meanwhile;
+        /// a window that opens meanwhile, such as a message box, fails the test.
         /// </summary>
         public static void WaitFor(Func<bool> condition, int seconds = 10, [CallerLineNumber] int line = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
+            Ui.Modal(() =>
             {
-                Assert.True(DateTime.Now < end, "timed out waiting at line " + line);
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(20);
-            }
+                while (!condition())
+                {
+                    Assert.True(DateTime.Now < end, "timed out waiting at line " + line);
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            });
         }
     }
 }

@@ -49,15 +49,18 @@ namespace Tests
             log.Close();
         }
 
-        [Fact]
-        public void ParLogKeepsRowsBetweenStartAndStopAndSavesThemAsCsv()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ParLogKeepsRowsBetweenStartAndStopAndSavesThemAsCsv(bool mld)
         {
-            ParLogMLD parLog = new ParLogMLD(laser);
+            ParLog parLog = mld ? new ParLogMLD(laser) : new ParLog(laser);
             parLog.Show();
+            StandIn.WaitFor(() => laser.GetTecs()[0].Temp == 25f);
+            Ui.Click(Ui.Get<Button>(parLog, "buttonStart"));
             laser.SetTecTemp("35");
             laser.EnableTec();
             laser.RunTec();
-            Ui.Click(Ui.Get<Button>(parLog, "buttonStart"));
             StandIn.WaitFor(() => Ui.Get<Label>(parLog, "labelRows").Text == "Rows logged: 4");
             Ui.Click(Ui.Get<Button>(parLog, "buttonStop"));
             string rows = Ui.Get<Label>(parLog, "labelRows").Text;
@@ -73,6 +76,8 @@ namespace Tests
             laser.StopTec();
             laser.DisableTec();
             laser.SetTecTemp("25");
+            laser.GetTecTemp();
+            StandIn.WaitFor(() => laser.GetTecs()[0].SetPoint == 25f);
         }
 
         [Fact]

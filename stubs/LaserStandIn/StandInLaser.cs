@@ -117,7 +117,7 @@ namespace LaserStandIn
         }
 
         /// <summary>
-        /// Moves each TEC half way to where it is heading; called once a poll.
+        /// Moves each TEC three quarters of the way to where it is heading; called once a poll.
         /// </summary>
         private void Regulate()
         {
@@ -125,7 +125,7 @@ namespace LaserStandIn
             {
                 float target = TecOn(i) ? Float(Tec(i) + "t") : Ambient;
                 float diff = target - temps[i];
-                temps[i] = Math.Abs(diff) < 0.01f ? target : temps[i] + diff / 2;
+                temps[i] = Math.Abs(diff) < 0.01f ? target : temps[i] + diff * 3 / 4;
                 float maxDrive = Float(gen6 ? "tmd" : "t" + (i + 1) + "md");
                 drives[i] = TecOn(i) ? Math.Max(-maxDrive, Math.Min(maxDrive, 4f * (Ambient - target) + 20f * diff)) : 0f;
             }

@@ -246,13 +246,11 @@ namespace SelraTo.Laser
 					return false;
 				}
 			}
+			// The count is read under the same lock as the enqueue, so the reader, which sends the
+			// next command after a reply, and this method never both send it.
 			lock (_sendQLock)
 			{
 				_sendQ.Enqueue(cmd);
-			}
-			qCount = 0;
-			lock (_sendQLock)
-			{
 				qCount = _sendQ.Count;
 			}
 			// Only the command that made the queue non-empty is written here. Later ones wait and
@@ -323,30 +321,27 @@ namespace SelraTo.Laser
 				// Lines arriving while the queue is empty are discarded.
 				if ((str.Length > 0) && (count > 0))
 				{
+					string temp = string.Empty;
 					lock (_sendQLock)
 					{
 						// Replies pair with commands strictly in FIFO order: the head command
-						// takes this line.
+						// takes this line. The next command is taken under the same lock, so one
+						// that SendCommand queues after this and sends itself is not sent again.
 						_sendQ.Peek().Resp = tmpResp;
 						desc = _sendQ.Dequeue();
+						count = _sendQ.Count;
+						if (count > 0)
+						{
+							temp = _sendQ.Peek().Sendstring;
+						}
 					}
 					timerComm.Stop();
 					if (ResponseReceived != null)
 					{
 						ResponseReceived(null, new SerialEvent(desc));
 					}
-					count = 0;
-					lock (_sendQLock)
-					{
-						count = _sendQ.Count;
-					}
 					if (count > 0)
 					{
-						string temp = string.Empty;
-						lock (_sendQLock)
-						{
-							temp = _sendQ.Peek().Sendstring;
-						}
 						// Sends the next queued command only after the previous one has been
 						// answered.
 						if (!SendString(temp))
