@@ -85,15 +85,19 @@ namespace Tests
         {
             PIDMonitor1Tec monitor = new PIDMonitor1Tec(laser);
             monitor.Show();
-            TextBox kp = Ui.Get<TextBox>(monitor, "textBoxKp");
+            TextBox kp = Ui.Get<TextBox>(monitor, "textBoxKp"), kd = Ui.Get<TextBox>(monitor, "textBoxKd");
             StandIn.WaitFor(() => kp.Text != "" && Ui.Get<System.Collections.Generic.List<float>[]>(monitor, "_temps")[0].Count > 2);
             Ui.Enter(kp, "0.75");
+            int polled = Ui.Get<System.Collections.Generic.List<float>[]>(monitor, "_temps")[0].Count;
+            StandIn.WaitFor(() => Ui.Get<System.Collections.Generic.List<float>[]>(monitor, "_temps")[0].Count > polled);
+            Ui.Enter(kd, "0.07");
             kp.Text = "";
             Ui.Click(Ui.Get<Button>(monitor, "buttonGet"));
-            StandIn.WaitFor(() => kp.Text == "0.75" && laser.GetTecs()[0].Kp == 0.75f);
+            StandIn.WaitFor(() => kp.Text == "0.75" && kd.Text == "0.07" && laser.GetTecs()[0].Kp == 0.75f);
             Ui.Modal(() => Ui.Enter(kp, "x"), Ui.Expect("'x' is not a valid floating point number."));
             StandIn.WaitFor(() => kp.Text == "0.75");
             Ui.Enter(kp, "0.5");
+            Ui.Enter(kd, "0.05");
             VScrollBar scroll = Ui.Get<VScrollBar>(monitor, "vScrollBar1");
             scroll.Value = 16;
             Ui.Raise(scroll, "OnScroll", new ScrollEventArgs(ScrollEventType.EndScroll, 16));

@@ -146,7 +146,7 @@ namespace SelraTo.Gui
 			{
 				Tec[] tecs = laser.GetTecs();
 				ParLogData d = new ParLogData(tecs.Length);
-				tecs.CopyTo(d.Tecs, 0);
+				for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs[i].Copy();
 				d.LdCurr = laser.LaserCurrent;
 				d.LdPow = laser.LaserPower;
 				CollectData(d);

@@ -170,9 +170,9 @@ namespace SelraTo.Laser
         /// </summary>
         public Tec[] GetTecs()
         {
-            // The TECs are copied under their own lock, so a caller keeps the values of this
-            // moment while replies keep updating the live ones.
-            lock (tecs.SyncRoot) return Array.ConvertAll(tecs, t => t.Copy());
+            // The array is copied under the TECs' own lock, so a caller can enumerate the copy
+            // while replies keep updating the live array.
+            lock (tecs.SyncRoot) return (Tec[])tecs.Clone();
         }
 
         /// <summary>

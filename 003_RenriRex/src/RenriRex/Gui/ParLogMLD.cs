@@ -42,7 +42,7 @@ namespace RenriRex.Gui
                 case CommandId.ReadAll:
                     ParLogData d = new ParLogData(tecs_tmp.Length);
                     // Copies each Tec from the fetched list into the row's own array.
-                    for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs_tmp[i];
+                    for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs_tmp[i].Copy();
                     d.LdCurr = laser.LaserCurrent;
                     d.LdPow = laser.LaserPower;
                     CollectData(d);
