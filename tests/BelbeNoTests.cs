@@ -96,6 +96,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ModeListClickedBeforeConnectIsIgnoredAndAfterItSnapsBackToTheLaserMode()
+        {
+            ListBox modes = F<ListBox>("lbAutostartState");
+            modes.SelectedIndex = 2;
+            Assert.False(form.IsDisposed);
+            Connect();
+            modes.SelectedIndex = 2;
+            StandIn.WaitFor(() => modes.SelectedIndex == Laser.OperatingMode);
+        }
+
+        [Fact]
         public void EachPollUpdatesReadingsLedsAndMode()
         {
             Connect();

@@ -3975,6 +3975,9 @@ namespace BelbeNo.Gui
 
         private void lbAutostartState_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (laser == null)
+                return;
+
             lbAutostartState.SelectedIndex = laser.OperatingMode;
         }
 
