@@ -223,7 +223,6 @@ namespace LaserStandIn
                 int sp = line.IndexOf(' ');
                 string cmd = sp < 0 ? line : line.Substring(0, sp);
                 string args = sp < 0 ? "" : line.Substring(sp + 1).Trim();
-                int tec = Array.FindIndex(Enumerable.Range(0, nTecs).ToArray(), i => cmd.EndsWith(Tec(i)) || cmd.Contains(Tec(i) + "t") || cmd.Contains(Tec(i) + "drv") || cmd.Contains(Tec(i) + "es") || cmd.Contains(Tec(i) + "rs"));
                 switch (cmd)
                 {
                     case "?": return "OK";
@@ -270,14 +269,17 @@ namespace LaserStandIn
                     case "cwpv": case "chp": case "clp": case "chf": case "clf": case "et4thc": case "coh":
                         return "OK";
                 }
-                if (tec >= 0 && cmd == "r" + Tec(tec) + "t?") return F(temps[tec]);
-                if (tec >= 0 && cmd == "r" + Tec(tec) + "drv?") return F(drives[tec]);
-                if (tec >= 0 && cmd == "g" + Tec(tec) + "es?") return B(enabled.Contains(Tec(tec)));
-                if (tec >= 0 && cmd == "g" + Tec(tec) + "rs?") return B(running[tec]);
-                if (tec >= 0 && (cmd == "r" + Tec(tec) || cmd == "s" + Tec(tec)))
+                for (int tec = 0; tec < nTecs; tec++)
                 {
-                    running[tec] = cmd[0] == 'r';
-                    return "OK";
+                    if (cmd == "r" + Tec(tec) + "t?") return F(temps[tec]);
+                    if (cmd == "r" + Tec(tec) + "drv?") return F(drives[tec]);
+                    if (cmd == "g" + Tec(tec) + "es?") return B(enabled.Contains(Tec(tec)));
+                    if (cmd == "g" + Tec(tec) + "rs?") return B(running[tec]);
+                    if (cmd == "r" + Tec(tec) || cmd == "s" + Tec(tec))
+                    {
+                        running[tec] = cmd[0] == 'r';
+                        return "OK";
+                    }
                 }
                 if (new[] { "a", "ks", "5vdis" }.Concat(Enumerable.Range(0, nTecs).Select(Tec)).Contains(cmd.Substring(1)) && args == "")
                 {
