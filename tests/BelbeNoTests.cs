@@ -59,8 +59,7 @@ namespace Tests
 
         private void Login(string password = "1960", params Action<Form>[] then)
         {
-            Ui.Modal(() => Menu("loginToolStripMenuItem"),
-                new[] { Ui.Dialog(f => f.Controls.OfType<TextBox>().First().Text = password) }.Concat(then).ToArray());
+            Ui.LogIn(F<ToolStripMenuItem>("loginToolStripMenuItem"), password, then);
         }
 
         [Fact]

@@ -51,8 +51,7 @@ namespace Tests
 
         private void Login(string password, params Action<Form>[] then)
         {
-            Ui.Modal(() => Ui.Click(F<ToolStripMenuItem>("loginToolStripMenuItem")),
-                new[] { Ui.Dialog(f => f.Controls.OfType<TextBox>().First().Text = password) }.Concat(then).ToArray());
+            Ui.LogIn(F<ToolStripMenuItem>("loginToolStripMenuItem"), password, then);
         }
 
         [Fact]

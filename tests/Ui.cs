@@ -143,6 +143,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// Logs in from a main window's menu: the password typed into the login dialog, then OK,
+        /// then the answers to the windows that follow.
+        /// </summary>
+        public static void LogIn(ToolStripItem menu, string password, params Action<Form>[] then)
+        {
+            Modal(() => Click(menu), new[] { Dialog(f => f.Controls.OfType<TextBox>().First().Text = password) }.Concat(then).ToArray());
+        }
+
+        /// <summary>
         /// An answer for a dialog of the programs: set its boxes, then OK.
         /// </summary>
         public static Action<Form> Dialog(Action<Form> fill)
