@@ -110,6 +110,9 @@ namespace Tests
             {
                 Assert.Contains(Enumerable.Range(0, image.Width), x => Enumerable.Range(0, image.Height).Any(y => image.GetPixel(x, y).ToArgb() == Color.Orange.ToArgb()));
             }
+            File.Delete(png);
+            Ui.Modal(() => Ui.Click(Ui.Get<Button>(monitor, "buttonSaveImage")), f => f.Close());
+            Assert.False(File.Exists(png));
         }
     }
 

@@ -143,6 +143,7 @@ namespace SelraTo.Gui
 			maxlen = maxlen + 2;
 			Font temp1;
 			Color temp2;
+			Font bold = new Font("Courier New", 10, FontStyle.Bold);
 			foreach (CommandInfo ci in _commands)
 			{
 				// Commands marked SecretHelp are listed only while logged in.
@@ -152,7 +153,7 @@ namespace SelraTo.Gui
 					// style, not bold blue.
 					temp1 = richTextBoxCliHelp.SelectionFont;
 					temp2 = richTextBoxCliHelp.SelectionColor;
-					richTextBoxCliHelp.SelectionFont = new Font("Courier New", 10, FontStyle.Bold);
+					richTextBoxCliHelp.SelectionFont = bold;
 					richTextBoxCliHelp.SelectionColor = Color.Blue;
 					string s = ci.Name;
 					int l = s.Length;

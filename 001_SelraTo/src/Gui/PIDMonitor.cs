@@ -174,6 +174,8 @@ namespace SelraTo.Gui
             {
                usGraph1.Legend(t.ToString(), font, brush, new PointF(0, t + 0.4f));
             }
+            font.Dispose();
+            brush.Dispose();
             // draw the set point on both sides of the graph.
             PointF p1 = new PointF(0f, setPoint + (tec.Delta));
             PointF p2 = new PointF(120, setPoint + (tec.Delta));
@@ -428,10 +430,7 @@ namespace SelraTo.Gui
       private void buttonSaveImage_Click(object sender, EventArgs e)
       {
          // ask for a file name:
-         saveFileDialog1.ShowDialog();
-         // Cancelling the dialog leaves FileName as it was, so a path chosen earlier would be
-         // saved to again.
-         if (saveFileDialog1.FileName != "")
+         if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != "")
          {
             try
             {

@@ -91,9 +91,16 @@ namespace SelraTo.Laser
 			SerialHandler serHd = new SerialHandler();
 			if (serHd.OpenSerialPort(portName, baudRate))
 			{
-				// Try to get a response from laser
-				string response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
-				serHd.CloseSerialPort();
+				string response;
+				try
+				{
+					// Try to get a response from laser
+					response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
+				}
+				finally
+				{
+					serHd.CloseSerialPort();
+				}
 				if (response == string.Empty)
 				{
 					return LaserType.NotSupported;
@@ -120,9 +127,16 @@ namespace SelraTo.Laser
 			SerialHandler serHd = new SerialHandler();
 			if (serHd.OpenSerialPort(portName, baudRate))
 			{
-				// Try to get a response from laser
-				string response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
-				serHd.CloseSerialPort();
+				string response;
+				try
+				{
+					// Try to get a response from laser
+					response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
+				}
+				finally
+				{
+					serHd.CloseSerialPort();
+				}
 				if (response == string.Empty)
 				{
 					return LaserType.NotSupported;
@@ -147,9 +161,16 @@ namespace SelraTo.Laser
 			SerialHandler serHd = new SerialHandler();
 			if (serHd.OpenSerialPort(portName, baudRate))
 			{
-				// Try to get a response from laser
-				string response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
-				serHd.CloseSerialPort();
+				string response;
+				try
+				{
+					// Try to get a response from laser
+					response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
+				}
+				finally
+				{
+					serHd.CloseSerialPort();
+				}
 				if (response == string.Empty)
 				{
 					return LaserType.NotSupported;
@@ -175,9 +196,16 @@ namespace SelraTo.Laser
 			SerialHandler serHd = new SerialHandler();
 			if (serHd.OpenSerialPort(portName, baudRate))
 			{
-				// Try to get a response from laser
-				string response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
-				serHd.CloseSerialPort();
+				string response;
+				try
+				{
+					// Try to get a response from laser
+					response = serHd.SendCommandAndWaitForResponse(getFirmwareVersion);
+				}
+				finally
+				{
+					serHd.CloseSerialPort();
+				}
 				if (response == string.Empty)
 				{
 					return LaserType.NotSupported;

@@ -367,7 +367,7 @@ namespace SelraTo.Laser
 				return;
 			}
 
-			synchronousResponse = serialPort.ReadExisting();
+			synchronousResponse += serialPort.ReadExisting();
 		}
 
 		private void timerComm_Tick(object sender, EventArgs e)
@@ -408,8 +408,8 @@ namespace SelraTo.Laser
 
 		/// <summary>
 		/// Blocking request used for probing. It swaps out the queue handler so the reply is not
-		/// consumed by queue processing. It returns the first chunk received, which may be a
-		/// partial line, or empty after 5000 ms.
+		/// consumed by queue processing. It returns the chunks received by the time the wait sees
+		/// a reply, which may be a partial line, or empty after 5000 ms.
 		/// </summary>
 		public string SendCommandAndWaitForResponse(string cmd)
 		{
