@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using RenriRex.Gui;
 using SelraTo.Gui;
@@ -100,6 +102,12 @@ namespace Tests
         {
             Connect();
             Login("<SERVICE_PASSWORD>");
+            // A reading with an interlock fault and no TEC fault, as the laser would send it.
+            CommandResponse interlock = new CommandResponse(CommandId.ReadAll, "", "ra?");
+            interlock.Resp = "25 30 25 0 0 0 0 1 0 2 0 1";
+            typeof(Gen6Laser).GetMethod("ProcessResponse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Laser, new object[] { interlock });
+            Assert.Equal("Interlock open", Text("lbLaserFault"));
+            Assert.True(F<Button>("buttonClearFault").Enabled);
             Ui.Click(F<Button>("buttonLaserOn"));
             StandIn.WaitFor(() => Laser.LaserEnabled && F<Button>("buttonLaserOff").Enabled && Laser.LaserPower > 0);
             Ui.Click(F<Button>("buttonLaserOff"));
@@ -187,8 +195,11 @@ namespace Tests
             Ui.Modal(() => Ui.Click(F<Button>("buttonCmdFile")), Ui.File(bad), Ui.Expect("At line 2"));
             Ui.Modal(() => Ui.Click(F<Button>("buttonCmdFile")), Ui.File(good));
             StandIn.WaitFor(() => Laser.LaserPowerSetPoint == 123 && Text("tbLastCmdFile") == "renrirex-good");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Ui.Modal(() => Ui.Click(F<Button>("buttonSaveCmd")), Ui.File(saved));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Assert.Contains("slp 123", File.ReadAllText(saved));
+            Assert.Contains("slpid 1 0.1", File.ReadAllText(saved));
             string message;
             Assert.True(Laser.LoadCommand(saved, out message), message);
         }

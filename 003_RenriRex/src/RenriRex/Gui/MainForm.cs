@@ -582,7 +582,11 @@ namespace RenriRex.Gui
 
             if (laser != null)
             {
+                // A laser kept from an earlier connection drops the handlers that one added.
+                laser.LaserUpdatedEvent -= new EventHandler<LaserUpdatedEvent>(UpdateGui);
                 laser.LaserUpdatedEvent += new EventHandler<LaserUpdatedEvent>(UpdateGui);
+                if (_log != null)
+                    selraTo.LoggedInEvent -= new EventHandler<LoggedIn>(_log.LoggedIn_Received);
 
                 _PidMon = new PIDMonitor1Tec(laser);
                 _parLog = new ParLogMLD(laser);
@@ -933,11 +937,10 @@ namespace RenriRex.Gui
                             lbLaserFault.ForeColor = System.Drawing.Color.Red;
                         }
 
-                        // The Clear Fault button changes only while a laser fault other than
-                        // current clamp is active. It then follows whether the TEC also reports a
-                        // fault; in every other case it keeps its last state.
+                        // The Clear Fault button is enabled while a laser fault other than current
+                        // clamp is active; in every other case it keeps its last state.
                         if (laser.LaserFault > 0 && laser.LaserFault != (int)LaserFaults.fault_current_clamp)
-                            buttonClearFault.Enabled = (tecs[0].Fault != 0);
+                            buttonClearFault.Enabled = true;
 
                         // LED 4 lights when the sum of the TEC and laser fault codes is positive,
                         // which after the checks above means at least one fault is present.
@@ -1080,6 +1083,9 @@ namespace RenriRex.Gui
             System.Drawing.SolidBrush sb2 = new System.Drawing.SolidBrush(c);
             g.FillRectangle(sb, tcTemps.GetTabRect(e.Index));    //Draws the tab background colour.
             g.DrawString(tabtext, f, sb2, tcTemps.GetTabRect(e.Index));  //Draws the tab headers.
+            p.Dispose();
+            sb.Dispose();
+            sb2.Dispose();
 
         }
 

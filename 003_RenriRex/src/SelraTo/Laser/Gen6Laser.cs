@@ -132,9 +132,9 @@ namespace SelraTo.Laser
             }
 
             int fault = 0;
-            // The TEC fault is written under valueLock, which guards the shared tecs array against
-            // concurrent readers.
-            lock (valueLock)
+            // The TEC fault is written under the array's SyncRoot, which guards the shared tecs
+            // array against concurrent readers.
+            lock (tecs.SyncRoot)
             {
                 if (int.TryParse(values[(int)ReadAllOffset.TEC_FAULT], out fault))
                     tecs[0].Fault = fault;
@@ -370,23 +370,23 @@ namespace SelraTo.Laser
                     sw.WriteLine("% Set max laser diode current.");
                     // The maximum current and power limits are written ahead of the set points, so
                     // replaying the script in order installs the limits first.
-                    sw.WriteLine("smlc {0}", MaxLaserCurrent);
+                    sw.WriteLine("smlc {0}", MaxLaserCurrent.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% Laser PID settings.");
-                    sw.WriteLine("slpid {0} {1}", LdKp, LdKi);
+                    sw.WriteLine("slpid {0} {1}", LdKp.ToString(new CultureInfo("en-US")), LdKi.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% Maximum laser power (mW).");
-                    sw.WriteLine("smlp {0}", MaxLaserPower);
+                    sw.WriteLine("smlp {0}", MaxLaserPower.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% Laser Current Set Point (A).");
-                    sw.WriteLine("slc {0}", LaserCurrentSetPoint);
+                    sw.WriteLine("slc {0}", LaserCurrentSetPoint.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% Laser Power Set Point (mW).");
-                    sw.WriteLine("slp {0}", LaserPowerSetPoint);
+                    sw.WriteLine("slp {0}", LaserPowerSetPoint.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC delta setting (C).");
@@ -404,11 +404,11 @@ namespace SelraTo.Laser
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC Temperature Set Point (C).");
-                    sw.WriteLine("stect {0}", tecs[0].SetPoint);
+                    sw.WriteLine("stect {0}", tecs[0].SetPoint.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC Max Drive (%).");
-                    sw.WriteLine("stmd {0}", tecs[0].MaxDrive);
+                    sw.WriteLine("stmd {0}", tecs[0].MaxDrive.ToString(new CultureInfo("en-US")));
 
                     sw.WriteLine();
                     sw.WriteLine("% TEC Enabled States.");
