@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -139,6 +141,20 @@ namespace Tests
             Assert.True(F<ToolStripMenuItem>("iPLoggingCurveToolStripMenuItem").Enabled && F<CheckBox>("cbTec5Ena").Enabled && F<TextBox>("tbCalibratePower100").Visible);
             Menu("logoutToolStripMenuItem");
             Assert.False(F<ToolStripMenuItem>("nEMonitorToolStripMenuItem").Enabled || F<NumericUpDown>("nudTec1SetTemp").Enabled || F<TextBox>("tbRmsPercent").Visible);
+            // The service password is the installation's setting, so a site that sets its own
+            // refuses the default.
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("BelbeNo.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["ServicePassword"] = "2468";
+            try
+            {
+                Login("1960", Ui.Expect("Incorrect password"));
+                Login("2468");
+                Assert.True(F<ToolStripMenuItem>("pIDMonitorToolStripMenuItem").Enabled);
+            }
+            finally
+            {
+                settings.Reload();
+            }
         }
 
         [Fact]
@@ -232,6 +248,10 @@ namespace Tests
                 .Invoke(form, new object[] { nud, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
             Assert.True(F<Timer>("setTecTempTimer").Enabled);
             StandIn.WaitFor(() => (decimal)Laser.GetTecs()[2].SetPoint == nud.Value && nud.Value != 25);
+            nud.Value = nud.Minimum;
+            form.GetType().GetMethod("nudTecSetTemp_MouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { nud, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+            StandIn.WaitFor(() => (decimal)Laser.GetTecs()[2].SetPoint == nud.Minimum && !F<Timer>("setTecTempTimer").Enabled);
             for (int i = 1; i <= 5; i++)
             {
                 Ui.Click(F<CheckBox>("cbTec" + i + "Running"));
@@ -253,8 +273,12 @@ namespace Tests
             Ui.Modal(() => Ui.Click(F<Button>("buttonCmdFile")), Ui.File(bad), Ui.Expect("At line 4"));
             Ui.Modal(() => Ui.Click(F<Button>("buttonCmdFile")), Ui.File(good));
             StandIn.WaitFor(() => Laser.LaserPowerSetPoint == 1234 && Laser.GetTecs()[3].SetPoint == 26.5f && Text("tbLastCmdFile") == "belbeno-good");
+            // Saved where the decimal separator is a comma, the numbers keep their point.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Ui.Modal(() => Ui.Click(F<Button>("buttonSaveCmd")), Ui.File(saved));
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Assert.Contains("stec4t 26.5", File.ReadAllText(saved));
+            Assert.Contains("slpid 1 0.1", File.ReadAllText(saved));
             string message;
             Assert.True(Laser.LoadCommand(saved, out message), message);
             Laser.SetTec4Temp("25");

@@ -487,23 +487,23 @@ namespace BelbeNo
                     sw.WriteLine();
 
                     sw.WriteLine("% Set max laser diode current.");
-                    sw.WriteLine("smlc {0}", MaxLaserCurrent);
+                    sw.WriteLine("smlc {0}", MaxLaserCurrent.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser PID settings.");
-                    sw.WriteLine("slpid {0} {1}", LdKp, LdKi);
+                    sw.WriteLine("slpid {0} {1}", LdKp.ToString(new CultureInfo("en-US")), LdKi.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser Repetition rate PID settings.");
-                    sw.WriteLine("slrpid {0} {1}", LdRKp, LdRKi);
+                    sw.WriteLine("slrpid {0} {1}", LdRKp.ToString(new CultureInfo("en-US")), LdRKi.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Maximum laser power (mW).");
-                    sw.WriteLine("smlp {0}", MaxLaserPower);
+                    sw.WriteLine("smlp {0}", MaxLaserPower.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Maximum laser repetition rate.");
-                    sw.WriteLine("smlf {0}", LaserRepetitionRateMax);
+                    sw.WriteLine("smlf {0}", LaserRepetitionRateMax.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% ADC channel mapping.");
@@ -518,19 +518,19 @@ namespace BelbeNo
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser Current Set Point (A).");
-                    sw.WriteLine("slc {0}", LaserCurrentSetPoint);
+                    sw.WriteLine("slc {0}", LaserCurrentSetPoint.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser Power Set Point (mW).");
-                    sw.WriteLine("slp {0}", LaserPowerSetPoint);
+                    sw.WriteLine("slp {0}", LaserPowerSetPoint.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser Autostart Warm Up Current Set Point (A).");
-                    sw.WriteLine("sawuc {0}", WarmUpCurrent);
+                    sw.WriteLine("sawuc {0}", WarmUpCurrent.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% Laser Warm Up Delay setting (s).");
-                    sw.WriteLine("swud {0}", WarmUpTime);
+                    sw.WriteLine("swud {0}", WarmUpTime.ToString(new CultureInfo("en-US")));
                     sw.WriteLine();
 
                     sw.WriteLine("% TEC delta setting (C).");
@@ -554,17 +554,15 @@ namespace BelbeNo
                     sw.WriteLine("% TEC Temperature Set Points (C).");
                     for (int i = 0; i < tecs.Length; i++)
                     {
-                        // These set points and the max-drive values below use the current culture,
-                        // unlike the PID and delta lines above.
                         sw.WriteLine("stec" + (i + 1) + "t {0}",
-                            tecs[i].SetPoint);
+                            tecs[i].SetPoint.ToString(new CultureInfo("en-US")));
                     }
                     sw.WriteLine();
 
                     sw.WriteLine("% TEC Max Drive (%).");
                     for (int i = 0; i < tecs.Length; i++)
                     {
-                        sw.WriteLine("st" + (i + 1) + "md {0}", tecs[i].MaxDrive);
+                        sw.WriteLine("st" + (i + 1) + "md {0}", tecs[i].MaxDrive.ToString(new CultureInfo("en-US")));
                     }
                     sw.WriteLine();
 

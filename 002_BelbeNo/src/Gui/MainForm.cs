@@ -3008,7 +3008,7 @@ namespace BelbeNo.Gui
             LogInDlg dlg = new LogInDlg();
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
-                if (dlg.InputString.Equals("1960"))
+                if (dlg.InputString.Equals(Settings.Default.ServicePassword))
                 {
                     SetAuthorizedState(true);
                 }
@@ -3136,6 +3136,10 @@ namespace BelbeNo.Gui
             {
                 laser.Disconnect();
                 _log.Connected = laser.IsConnected();
+                // A laser kept for the next Connect gets its handlers again there.
+                laser.LaserUpdatedEvent -= UpdateGui;
+                laser.SerialPortClosedEvent -= new EventHandler<SerialPortClosedEvent>(SerialPortClosed);
+                selraTo.LoggedInEvent -= _log.LoggedIn_Received;
             }
             if (_PidMon != null)
             {
@@ -3522,11 +3526,11 @@ namespace BelbeNo.Gui
             }
             if (e.Delta > 0)
             {
-                (sender as NumericUpDown).Value = (sender as NumericUpDown).Value + (sender as NumericUpDown).Increment;
+                (sender as NumericUpDown).Value = Math.Min((sender as NumericUpDown).Value + (sender as NumericUpDown).Increment, (sender as NumericUpDown).Maximum);
             }
             else if (e.Delta < 0)
             {
-                (sender as NumericUpDown).Value = (sender as NumericUpDown).Value - (sender as NumericUpDown).Increment;
+                (sender as NumericUpDown).Value = Math.Max((sender as NumericUpDown).Value - (sender as NumericUpDown).Increment, (sender as NumericUpDown).Minimum);
             }
 
             //Implements asynchronos setting of set temp

@@ -36,5 +36,14 @@ namespace BelbeNo.Properties {
                 this["SerialBaudRate"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1960")]
+        public string ServicePassword {
+            get {
+                return ((string)(this["ServicePassword"]));
+            }
+        }
     }
 }
