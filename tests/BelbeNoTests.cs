@@ -244,13 +244,13 @@ namespace Tests
             NumericUpDown nud = F<NumericUpDown>("nudTec3SetTemp");
             // Mono's NumericUpDown steps on a wheel without raising MouseWheel, so the handler that
             // the form hooks to it is called as the event would call it.
-            form.GetType().GetMethod("nudTecSetTemp_MouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(form, new object[] { nud, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+            Action<int> wheel = delta => form.GetType().GetMethod("nudTecSetTemp_MouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(form, new object[] { nud, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, delta) });
+            wheel(120);
             Assert.True(F<Timer>("setTecTempTimer").Enabled);
             StandIn.WaitFor(() => (decimal)Laser.GetTecs()[2].SetPoint == nud.Value && nud.Value != 25);
             nud.Value = nud.Minimum;
-            form.GetType().GetMethod("nudTecSetTemp_MouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(form, new object[] { nud, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+            wheel(-120);
             StandIn.WaitFor(() => (decimal)Laser.GetTecs()[2].SetPoint == nud.Minimum && !F<Timer>("setTecTempTimer").Enabled);
             for (int i = 1; i <= 5; i++)
             {
