@@ -141,8 +141,8 @@ namespace SelraTo.Gui
 			// Names are padded to the longest name plus two spaces. For example, with a longest
 			// name of 6, "help" gets 4 spaces and becomes 8 characters wide.
 			maxlen = maxlen + 2;
-			Font temp1;
-			Color temp2;
+			Font savedFont;
+			Color savedColor;
 			Font bold = new Font("Courier New", 10, FontStyle.Bold);
 			foreach (CommandInfo ci in _commands)
 			{
@@ -151,8 +151,8 @@ namespace SelraTo.Gui
 				{
 					// Save the current formatting so the description is appended in the default
 					// style, not bold blue.
-					temp1 = richTextBoxCliHelp.SelectionFont;
-					temp2 = richTextBoxCliHelp.SelectionColor;
+					savedFont = richTextBoxCliHelp.SelectionFont;
+					savedColor = richTextBoxCliHelp.SelectionColor;
 					richTextBoxCliHelp.SelectionFont = bold;
 					richTextBoxCliHelp.SelectionColor = Color.Blue;
 					string s = ci.Name;
@@ -161,8 +161,8 @@ namespace SelraTo.Gui
 					// characters or Substring throws.
 					s = s + "                                ".Substring(0, maxlen - l);
 					richTextBoxCliHelp.AppendText(s);
-					richTextBoxCliHelp.SelectionFont = temp1;
-					richTextBoxCliHelp.SelectionColor = temp2;
+					richTextBoxCliHelp.SelectionFont = savedFont;
+					richTextBoxCliHelp.SelectionColor = savedColor;
 					richTextBoxCliHelp.AppendText(ci.Info + "\r");
 				}
 			}

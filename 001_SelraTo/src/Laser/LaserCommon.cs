@@ -84,7 +84,7 @@ namespace SelraTo.Laser
         protected int laserFault;
         protected string operatingHours = string.Empty;
         protected bool tecLdCalibrated = true;
-        protected int modbm;
+        protected int modulationSettings;
         protected bool mod50ohm;
         protected bool modulation;
 
@@ -462,8 +462,8 @@ namespace SelraTo.Laser
         /// </summary>
         public int ModulationSettings
         {
-            get { lock (valueLock) return modbm; }
-            protected set { lock (valueLock) modbm = value; }
+            get { lock (valueLock) return modulationSettings; }
+            protected set { lock (valueLock) modulationSettings = value; }
         }
 
         /// <summary>
@@ -897,14 +897,14 @@ namespace SelraTo.Laser
         /// <summary>
         /// Set the warm up delay, must be >= 0
         /// </summary>
-        /// <param name="current"></param>
+        /// <param name="delay"></param>
         /// <returns></returns>
-        public virtual bool SetWarmUpDelay(int current)
+        public virtual bool SetWarmUpDelay(int delay)
         {
             // Zero is accepted; only negative delays are refused.
-            if (current >= 0)
+            if (delay >= 0)
             {
-                SendCommand(CommandId.SetWarmUpDelay, current.ToString(new CultureInfo("en-US")));
+                SendCommand(CommandId.SetWarmUpDelay, delay.ToString(new CultureInfo("en-US")));
                 return true;
             }
             return false;
@@ -1909,7 +1909,7 @@ namespace SelraTo.Laser
         /// Parse the response to the get operating hours
         /// </summary>
         /// <param name="resp"></param>
-        protected void GetOperatingHoursResponse(string resp)
+        protected void ParseGetOperatingHoursResponse(string resp)
         {
             this.OperatingHours = resp;
         }
@@ -2457,7 +2457,7 @@ namespace SelraTo.Laser
                         break;
 
                     case CommandId.GetOperatingHours:
-                        GetOperatingHoursResponse(resp.Resp);
+                        ParseGetOperatingHoursResponse(resp.Resp);
                         break;
 
                     case CommandId.LaserDiodeEnable:

@@ -5,7 +5,6 @@ using SelraTo.Gui;
 namespace SelraTo.Laser
 {
 	using LoggedInEventType = EventHandler<LoggedIn>;
-	using System;
 
 	/// <summary>
 	/// Event data carrying the new login state to LoggedInEvent handlers.
@@ -109,7 +108,7 @@ namespace SelraTo.Laser
 				{
 					// Any reply other than one starting with "5." is taken as Gen4, including
 					// unexpected text.
-					if ((response.StartsWith("5.")))
+					if (response.StartsWith("5."))
 					{
 						return LaserType.Gen5;
 					}
@@ -143,7 +142,7 @@ namespace SelraTo.Laser
 				}
 				else
 				{
-					if ((response.StartsWith("6.")))
+					if (response.StartsWith("6."))
 					{
 						return LaserType.Gen6;
 					}
@@ -177,7 +176,7 @@ namespace SelraTo.Laser
 				}
 				else
 				{
-					if ((response.StartsWith("6.")))
+					if (response.StartsWith("6."))
 					{
 						return LaserType.Gen0681;
 					}
@@ -212,7 +211,7 @@ namespace SelraTo.Laser
 				}
 				else
 				{
-					if ((response.StartsWith("5.")))
+					if (response.StartsWith("5."))
 					{
 						return LaserType.Gen5b;
 					}

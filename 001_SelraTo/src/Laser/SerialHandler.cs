@@ -8,26 +8,24 @@ namespace SelraTo.Laser
 	using SerialEventType = EventHandler<SerialEvent>;
 	using SerialPortClosedType = EventHandler<SerialPortClosed>;
 	using System.Windows.Forms;
-	using System;
-	using System.Collections.Generic;
 
 	/// <summary>
 	/// Carries a completed command, with its response filled in, to ResponseReceived handlers.
 	/// </summary>
 	public class SerialEvent : EventArgs
 	{
-		private CommandResponse reponse;
+		private CommandResponse response;
 
 		public SerialEvent(CommandResponse resp)
 		{
-			reponse = resp;
+			response = resp;
 		}
 
 		public CommandResponse Response
 		{
 			get
 			{
-				return reponse;
+				return response;
 			}
 		}
 	}
@@ -40,7 +38,8 @@ namespace SelraTo.Laser
 	}
 
 	/// <summary>
-	/// Class SERHANDLER.
+	/// Sends queued commands over the serial port, one at a time, and pairs each reply with its
+	/// command.
 	/// </summary>
 	public class SerialHandler
 	{

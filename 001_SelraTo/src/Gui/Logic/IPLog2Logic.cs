@@ -162,7 +162,7 @@ namespace SelraTo.Gui.Logic
 
 			// SamplesInterval is the number of sweep points. For example, start 0, end 100,
 			// SamplesInterval 11 and sample 3 give 30. A SamplesInterval of 1 divides by zero.
-			float i = i1 + (((i2 - i1) * _samples) / (float)(_samplesInterval - 1.0f));
+			float i = i1 + (((i2 - i1) * _samples) / (_samplesInterval - 1.0f));
 			_curr = i;
 			laser.SetIPLogCurrent(i);
 		}
@@ -193,7 +193,7 @@ namespace SelraTo.Gui.Logic
 
 			IPLogData entry = new IPLogData();
 
-			entry.Current = Convert.ToSingle(_curr, new CultureInfo("en-US"));
+			entry.Current = _curr;
 			entry.Power = Convert.ToSingle(p, new CultureInfo("en-US"));
 
 			if (entry.Power > _maxp)
