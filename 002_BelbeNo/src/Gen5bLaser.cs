@@ -353,8 +353,8 @@ namespace BelbeNo
                 for (int i = 0; i < tecs.Length; i++)
                 {
                     // Each TEC's Kp, Ki and Kd are read from three consecutive fields starting at
-                    // 6, so TEC2 reads fields 9-11. The 6 matches ReadAllSetPointsOffset.TEC_PID.
-                    ParseGetPidResponse(respParsed, 6 + 3 * i, i);
+                    // TEC_PID (6), so TEC2 reads fields 9-11.
+                    ParseGetPidResponse(respParsed, (int)ReadAllSetPointsOffset.TEC_PID + 3 * i, i);
                 }
 
                 ParseGetLaserCurrentResponse(respParsed[(int)ReadAllSetPointsOffset.LASER_CURRENT_SETPOINT]);

@@ -2348,21 +2348,21 @@ namespace BelbeNo.Gui
             SerialPortName = Settings.Default.SerialPortName;
             UpdateStatusBar();
             
-            _strTecFault[0] = "None";
-            _strTecFault[1] = "Upper rail";
-            _strTecFault[2] = "Lower rail";
-            _strTecFault[3] = "No convergence";
-            _strTecFault[4] = "NTC bad conn";
-            _strTecFault[5] = "NTC shorted";
-            _strTecFault[6] = "Over-current";
-            _strTecFault[7] = "Under-voltage";
-            _strTecFault[8] = "Over-temp";
+            _strTecFault[(int)TecFaults.fault_none] = "None";
+            _strTecFault[(int)TecFaults.fault_upper_rail] = "Upper rail";
+            _strTecFault[(int)TecFaults.fault_lower_rail] = "Lower rail";
+            _strTecFault[(int)TecFaults.fault_no_conv] = "No convergence";
+            _strTecFault[(int)TecFaults.fault_NTC_bad_conn] = "NTC bad conn";
+            _strTecFault[(int)TecFaults.fault_NTC_short] = "NTC shorted";
+            _strTecFault[(int)TecFaults.fault_driver_overcurr] = "Over-current";
+            _strTecFault[(int)TecFaults.fault_driver_undervolt] = "Under-voltage";
+            _strTecFault[(int)TecFaults.fault_driver_overtemp] = "Over-temp";
 
-            _strLaserFault[0] = "None";
-            _strLaserFault[1] = "No convergence";
-            _strLaserFault[2] = "Unstable";
-            _strLaserFault[3] = "Interlock open";
-            _strLaserFault[4] = "Current Clamp";
+            _strLaserFault[(int)LaserFaults.fault_none] = "None";
+            _strLaserFault[(int)LaserFaults.fault_no_conv_warm_up] = "No convergence";
+            _strLaserFault[(int)LaserFaults.fault_no_completion] = "Unstable";
+            _strLaserFault[(int)LaserFaults.fault_interlock] = "Interlock open";
+            _strLaserFault[(int)LaserFaults.fault_current_clamp] = "Current Clamp";
 
             nudTec1SetTemp.MouseWheel += new MouseEventHandler(nudTecSetTemp_MouseWheel);
             nudTec2SetTemp.MouseWheel += new MouseEventHandler(nudTecSetTemp_MouseWheel);
@@ -2389,7 +2389,7 @@ namespace BelbeNo.Gui
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            this.Text += " - " + Application.ProductVersion.ToString();
+            this.Text += " - " + Application.ProductVersion;
         }
 
 
@@ -2737,14 +2737,14 @@ namespace BelbeNo.Gui
                         }
                         break;
                     case CommandId.ReadAllSetPoints:
-                        // The set point is narrowed to float before the decimal conversion so it
-                        // compares equal in setTecTemp_Tick. NumericUpDown.Value throws if the
+                        // setTecTemp_Tick converts the set point to decimal the same way, so an
+                        // unchanged value compares equal there. NumericUpDown.Value throws if the
                         // device reports a value outside the 10..160 range set on the controls.
-                        nudTec1SetTemp.Value = (decimal)(float)tecs[0].SetPoint;
-                        nudTec2SetTemp.Value = (decimal)(float)tecs[1].SetPoint;
-                        nudTec3SetTemp.Value = (decimal)(float)tecs[2].SetPoint;
-                        nudTec4SetTemp.Value = (decimal)(float)tecs[3].SetPoint;
-                        nudTec5SetTemp.Value = (decimal)(float)tecs[4].SetPoint;
+                        nudTec1SetTemp.Value = (decimal)tecs[0].SetPoint;
+                        nudTec2SetTemp.Value = (decimal)tecs[1].SetPoint;
+                        nudTec3SetTemp.Value = (decimal)tecs[2].SetPoint;
+                        nudTec4SetTemp.Value = (decimal)tecs[3].SetPoint;
+                        nudTec5SetTemp.Value = (decimal)tecs[4].SetPoint;
                         cbTec1Ena.Checked = tecs[0].Enabled;
                         cbTec2Ena.Checked = tecs[1].Enabled;
                         cbTec3Ena.Checked = tecs[2].Enabled;
@@ -3067,7 +3067,7 @@ namespace BelbeNo.Gui
         }
 
         /// <summary>
-        /// A new laser object is created only when the probe reports Laser5b. Otherwise any laser
+        /// A new laser object is created only when the probe reports Gen5b. Otherwise any laser
         /// object from an earlier connection is reused. The tool windows and event handlers are set
         /// up only after Connect succeeds.
         /// </summary>
@@ -4207,34 +4207,34 @@ namespace BelbeNo.Gui
         /// <summary>
         /// The tick is a one-shot, so it disables the timer first. It then writes only those
         /// channels whose value in the box differs from the laser's cached set point. The
-        /// (decimal)(float) conversion must match the one in get_settings, or unchanged values
-        /// would compare unequal and be sent again.
+        /// decimal conversion must match the one in UpdateGui's ReadAllSetPoints case, or
+        /// unchanged values would compare unequal and be sent again.
         /// </summary>
         private void setTecTemp_Tick(object sender, EventArgs e)
         {
             setTecTempTimer.Enabled = false;
             Tec[] tecs = laser.GetTecs();
-            if ((decimal)(float)tecs[0].SetPoint != nudTec1SetTemp.Value)
+            if ((decimal)tecs[0].SetPoint != nudTec1SetTemp.Value)
             {
                 laser.SetTec1Temp(nudTec1SetTemp.Value.ToString(new System.Globalization.CultureInfo("en-US")));
                 laser.GetTec1Temp();
             }
-            if ((decimal)(float)tecs[1].SetPoint != nudTec2SetTemp.Value)
+            if ((decimal)tecs[1].SetPoint != nudTec2SetTemp.Value)
             {
                 laser.SetTec2Temp(nudTec2SetTemp.Value.ToString(new System.Globalization.CultureInfo("en-US")));
                 laser.GetTec2Temp();
             }
-            if ((decimal)(float)tecs[2].SetPoint != nudTec3SetTemp.Value)
+            if ((decimal)tecs[2].SetPoint != nudTec3SetTemp.Value)
             {
                 laser.SetTec3Temp(nudTec3SetTemp.Value.ToString(new System.Globalization.CultureInfo("en-US")));
                 laser.GetTec3Temp();
             }
-            if ((decimal)(float)tecs[3].SetPoint != nudTec4SetTemp.Value)
+            if ((decimal)tecs[3].SetPoint != nudTec4SetTemp.Value)
             {
                 laser.SetTec4Temp(nudTec4SetTemp.Value.ToString(new System.Globalization.CultureInfo("en-US")));
                 laser.GetTec4Temp();
             }
-            if ((decimal)(float)tecs[4].SetPoint != nudTec5SetTemp.Value)
+            if ((decimal)tecs[4].SetPoint != nudTec5SetTemp.Value)
             {
                 laser.SetTec5Temp(nudTec5SetTemp.Value.ToString(new System.Globalization.CultureInfo("en-US")));
                 laser.GetTec5Temp();
