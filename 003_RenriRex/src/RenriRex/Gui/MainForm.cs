@@ -135,8 +135,7 @@ namespace RenriRex.Gui
         /// </summary>
         public Stream GetEmbeddedFile(string Name)
         {
-            Assembly ThisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            return ThisExe.GetManifestResourceStream(Name);
+            return Assembly.GetExecutingAssembly().GetManifestResourceStream(Name);
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -148,7 +147,7 @@ namespace RenriRex.Gui
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            this.Text += " - " + Application.ProductVersion.ToString();
+            this.Text += " - " + Application.ProductVersion;
         }
 
         private void loginToolStripMenuItem_Click(object sender, EventArgs e)
@@ -573,9 +572,9 @@ namespace RenriRex.Gui
         /// </summary>
         private void Connect()
         {
-            int laserType = (int)selraTo.ConnectLaserMLD(SerialPortName, SerialBaudRate);
+            LaserType laserType = selraTo.ConnectLaserMLD(SerialPortName, SerialBaudRate);
 
-            if (laserType == (int)SelraTo.Laser.LaserType.Gen6)
+            if (laserType == LaserType.Gen6)
             {
                 laser = new Gen6Laser();
             }
@@ -916,7 +915,7 @@ namespace RenriRex.Gui
                         if (tecs[0].Fault >= 0 && tecs[0].Fault < (int)TecFaults.fault_count)
                         {
                             lbTecFault.Text = GetTecFault(tecs[0].Fault);
-                            lbTecFault.ForeColor = (tecs[0].Fault == 0 ? System.Drawing.Color.Green : System.Drawing.Color.Red);
+                            lbTecFault.ForeColor = (tecs[0].Fault == (int)TecFaults.fault_none ? System.Drawing.Color.Green : System.Drawing.Color.Red);
                         }
                         else
                         {
@@ -929,7 +928,7 @@ namespace RenriRex.Gui
                             lbLaserFault.Text = GetLaserFault(laser.LaserFault);
                             // A current clamp counts as non-fatal, so it is shown in green like
                             // "None".
-                            lbLaserFault.ForeColor = (laser.LaserFault == 0 || laser.LaserFault == (int)LaserFaults.fault_current_clamp) ? System.Drawing.Color.Green : System.Drawing.Color.Red;
+                            lbLaserFault.ForeColor = (laser.LaserFault == (int)LaserFaults.fault_none || laser.LaserFault == (int)LaserFaults.fault_current_clamp) ? System.Drawing.Color.Green : System.Drawing.Color.Red;
                         }
                         else
                         {
@@ -939,7 +938,7 @@ namespace RenriRex.Gui
 
                         // The Clear Fault button is enabled while a laser fault other than current
                         // clamp is active; in every other case it keeps its last state.
-                        if (laser.LaserFault > 0 && laser.LaserFault != (int)LaserFaults.fault_current_clamp)
+                        if (laser.LaserFault > (int)LaserFaults.fault_none && laser.LaserFault != (int)LaserFaults.fault_current_clamp)
                             buttonClearFault.Enabled = true;
 
                         // LED 4 lights when the sum of the TEC and laser fault codes is positive,
@@ -1008,7 +1007,7 @@ namespace RenriRex.Gui
                         // Setting Value raises ValueChanged, which sends the set-point back to the
                         // laser and requests it again. NumericUpDown also requires the value to
                         // lie within its designer range of 10 to 80.
-                        nudTecSetTemp.Value = (decimal)(float)tecs[0].SetPoint;
+                        nudTecSetTemp.Value = (decimal)tecs[0].SetPoint;
                         cbTecEna.Checked = tecs[0].Enabled;
                         cbAutostartEnable.Checked = laser.AutoStart;
                         // Under autostart the laser is started and stopped by its own sequence, so
@@ -1075,17 +1074,15 @@ namespace RenriRex.Gui
         private void tcTemps_DrawItem(object sender, DrawItemEventArgs e)
         {
             System.Drawing.Graphics g = e.Graphics;
-            System.Drawing.Pen p = new System.Drawing.Pen(System.Drawing.Color.Blue);
-            System.Drawing.SolidBrush sb = new System.Drawing.SolidBrush(Color.LightGray);  // for backcolor of tabs
+            System.Drawing.SolidBrush backBrush = new System.Drawing.SolidBrush(Color.LightGray);  // for backcolor of tabs
             System.Drawing.Font f = tcTemps.TabPages[e.Index].Font;  // for tab page fonts
             System.Drawing.Color c = tcTemps.TabPages[e.Index].ForeColor;  // for tab page text color
             string tabtext = tcTemps.TabPages[e.Index].Text;
-            System.Drawing.SolidBrush sb2 = new System.Drawing.SolidBrush(c);
-            g.FillRectangle(sb, tcTemps.GetTabRect(e.Index));    //Draws the tab background colour.
-            g.DrawString(tabtext, f, sb2, tcTemps.GetTabRect(e.Index));  //Draws the tab headers.
-            p.Dispose();
-            sb.Dispose();
-            sb2.Dispose();
+            System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(c);
+            g.FillRectangle(backBrush, tcTemps.GetTabRect(e.Index));    //Draws the tab background colour.
+            g.DrawString(tabtext, f, textBrush, tcTemps.GetTabRect(e.Index));  //Draws the tab headers.
+            backBrush.Dispose();
+            textBrush.Dispose();
 
         }
 

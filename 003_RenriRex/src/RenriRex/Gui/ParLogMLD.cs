@@ -34,15 +34,15 @@ namespace RenriRex.Gui
 
         override protected void NewLogData(Object sender, LaserUpdatedEvent e)
         {
-            Tec[] tecs_tmp = laser.GetTecs();
-            // Only TELEM responses add a row; every other command response is ignored, although
+            Tec[] tecs = laser.GetTecs();
+            // Only ReadAll responses add a row; every other command response is ignored, although
             // the TEC list is still fetched for each update.
             switch (e.CommandResponse.CommandId)
             {
                 case CommandId.ReadAll:
-                    ParLogData d = new ParLogData(tecs_tmp.Length);
+                    ParLogData d = new ParLogData(tecs.Length);
                     // Copies each Tec from the fetched list into the row's own array.
-                    for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs_tmp[i].Copy();
+                    for (int i = 0; i < d.Tecs.Length; i++) d.Tecs[i] = tecs[i].Copy();
                     d.LdCurr = laser.LaserCurrent;
                     d.LdPow = laser.LaserPower;
                     CollectData(d);
