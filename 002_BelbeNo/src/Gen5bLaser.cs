@@ -50,11 +50,11 @@ namespace BelbeNo
         //
         private string[] adChMap;
         /// <summary>
-        /// Set by a GET_ADCH reply and cleared when the timer sends the follow-up requests.
+        /// Set by a SetAdChannels reply and cleared when the timer sends the follow-up requests.
         /// </summary>
         private bool getAdChMapEtc = false;
         /// <summary>
-        /// Fixed channel count. A GET_ADCH_MAP reply must have exactly this many fields to be
+        /// Fixed channel count. A GetAdChannels reply must have exactly this many fields to be
         /// accepted.
         /// </summary>
         private readonly int numOfAdChannels = 8;
@@ -387,7 +387,7 @@ namespace BelbeNo
                     break;
 
                 case CommandId.SetAdChannels:
-                    // A GET_ADCH reply schedules a channel-map and threshold fetch on the next
+                    // A SetAdChannels reply schedules a channel-map and threshold fetch on the next
                     // idle poll tick instead of sending it from the response path.
                     GetAdChMapEtc = true;
                     break;
@@ -440,7 +440,7 @@ namespace BelbeNo
                 if (GetAdChMapEtc)
                 {
                     // The flag is cleared before sending, so the map fetch happens once per
-                    // GET_ADCH reply rather than on every tick.
+                    // SetAdChannels reply rather than on every tick.
                     GetAdChMapEtc = false;
                     SendCommand(CommandId.GetAdChannels);
                     SendCommand(CommandId.GetTecLdThreshold);
@@ -569,7 +569,7 @@ namespace BelbeNo
                     sw.WriteLine("% TEC Enabled States.");
                     for (int i = 0; i < tecs.Length; i++)
                     {
-                        // Emits "etecN" or "dtecN", matching the ENABLE_TEC and DISABLE_TEC
+                        // Emits "etecN" or "dtecN", matching the EnableTecN and DisableTecN
                         // commands registered below.
                         sw.WriteLine("{0}tec" + (i + 1),
                             tecs[i].Enabled ? 'e' : 'd'
@@ -740,7 +740,7 @@ namespace BelbeNo
             cmdDict.Add(CommandId.GetIo, new CommandInfo("io?", "Get some info.", true, true));
 
             cmdDict.Add(CommandId.EnterConstantRepetitionRate, new CommandInfo("ecr", "Enter constant repetition rate", true, true, true));
-            // ENTER_LOW_CRR_SPEED and ENTER_SINGLE_MODE share descriptions with their "e"
+            // EnterConstantRepetitionRate2 and EnterBurstMode2 share descriptions with their "e"
             // counterparts but have both first flags set to false.
             cmdDict.Add(CommandId.EnterConstantRepetitionRate2, new CommandInfo("cr", "Enter constant repetition rate", false, false, true));
 

@@ -2693,7 +2693,7 @@ namespace BelbeNo.Gui
                         cbTec5Running.Checked = tecs[4].Running;
 
                         // The LED blink phase comes from bit 1 of a counter that advances once per
-                        // get_setpoints response. Counts 0 and 1 show the off image, counts 2 and
+                        // ReadAll response. Counts 0 and 1 show the off image, counts 2 and
                         // 3 show the on image, and count 4 starts over. A blinking LED therefore
                         // completes one cycle every four status replies, not at a fixed time
                         // interval.
@@ -3547,8 +3547,8 @@ namespace BelbeNo.Gui
         /// <summary>
         /// Two guards stop this handler from sending anything. First, while the wheel debounce
         /// timer is pending, the tick sends the final value instead of one command per step.
-        /// Second, when the control lacks focus the change came from code, for example get_settings
-        /// filling in the device value, and must not be echoed back to the laser.
+        /// Second, when the control lacks focus the change came from code, for example the
+        /// ReadAllSetPoints case filling in the device value, and must not be echoed back to the laser.
         /// </summary>
         private void nudTec1SetTemp_ValueChanged(object sender, EventArgs e)
         {
@@ -4139,7 +4139,7 @@ namespace BelbeNo.Gui
         }
 
         /// <summary>
-        /// This handler is wired to CheckStateChanged, so it also runs when get_settings sets
+        /// This handler is wired to CheckStateChanged, so it also runs when UpdateGui sets
         /// Checked in code, and the matching command is then sent to the device again.
         /// </summary>
         private void cbDirectInput_CheckedChanged(object sender, EventArgs e)
