@@ -758,8 +758,8 @@ namespace RenriRex.Gui
                 // Any update from the laser lights LED 1. Disconnecting resets it to the off
                 // image.
                 pbLed1.Image = _led1;
-                // Each response updates only the controls that belong to that command. T is the
-                // periodic status update and carries temperatures, faults, mode and modulation
+                // Each response updates only the controls that belong to that command. ReadAll is
+                // the periodic status update and carries temperatures, faults, mode and modulation
                 // settings.
                 switch (e.CommandResponse.CommandId)
                 {
@@ -837,7 +837,7 @@ namespace RenriRex.Gui
                         // value. If it is out of range, the mode display, the buttons and LED 2
                         // keep their previous state.
                         OperatingMode mode = (OperatingMode)laser.OperatingMode;
-                        if (mode >= OperatingMode.mode_off && laser.OperatingMode < (int)OperatingMode.mode_count)
+                        if (mode >= OperatingMode.mode_off && mode < OperatingMode.mode_count)
                         {
                             ShowOpMode();
                             // Completed, on/off modulation and modulation count as emitting, so
