@@ -89,12 +89,10 @@ namespace BelbeNo
         {
             get
             {
-                string[] temp;
                 lock (valueLock)
                 {
-                    temp = adChMap;
+                    return adChMap;
                 }
-                return temp;
             }
             set
             {
@@ -109,12 +107,10 @@ namespace BelbeNo
         {
             get
             {
-                bool temp;
                 lock (valueLock)
                 {
-                    temp = getAdChMapEtc;
+                    return getAdChMapEtc;
                 }
-                return temp;
             }
             set
             {
@@ -128,12 +124,10 @@ namespace BelbeNo
         {
             get
             {
-                int temp;
                 lock (valueLock)
                 {
-                    temp = numOfAdChannels;
+                    return numOfAdChannels;
                 }
-                return temp;
             }
         }
 
@@ -141,12 +135,10 @@ namespace BelbeNo
         {
             get 
             {
-                float temp;
                 lock (valueLock)
                 {
-                    temp = ldRKi;
+                    return ldRKi;
                 }
-                return temp;
             }
             protected set
             {
@@ -161,12 +153,10 @@ namespace BelbeNo
         {
             get
             {
-                float temp;
                 lock (valueLock)
                 {
-                    temp = ldRKp;
+                    return ldRKp;
                 }
-                return temp;
             }
             protected set
             {

@@ -1776,11 +1776,9 @@ namespace SelraTo.Laser
         /// <returns>True if the serial port was opened</returns>
         public bool Connect(string serialPortName, int serialBaudRate)
         {
-            bool b = false;
-
             // The timer is started only when the port actually opened. GetValues is raised so that
             // the first tick reads identity, limits and set points before regular polling begins.
-            b = serialHandler.OpenSerialPort(serialPortName, serialBaudRate);
+            bool b = serialHandler.OpenSerialPort(serialPortName, serialBaudRate);
             if (b)
             {
                 timerComm.Enabled = true;

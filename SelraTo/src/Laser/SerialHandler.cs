@@ -93,12 +93,10 @@ namespace SelraTo.Laser
 		{
 			get
 			{
-				int ret;
 				lock (_sendQLock)
 				{
-					ret = _sendQ.Count;
+					return _sendQ.Count;
 				}
-				return ret;
 			}
 		}
 
@@ -106,12 +104,10 @@ namespace SelraTo.Laser
 		{
 			get
 			{
-				bool ret;
 				lock (_serialLock)
 				{
-					ret = serialPort.IsOpen;
+					return serialPort.IsOpen;
 				}
-				return ret;
 			}
 		}
 
