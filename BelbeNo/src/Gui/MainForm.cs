@@ -3548,7 +3548,8 @@ namespace BelbeNo.Gui
         /// Two guards stop this handler from sending anything. First, while the wheel debounce
         /// timer is pending, the tick sends the final value instead of one command per step.
         /// Second, when the control lacks focus the change came from code, for example the
-        /// ReadAllSetPoints case filling in the device value, and must not be echoed back to the laser.
+        /// ReadAllSetPoints case filling in the device value, and must not be echoed back to the
+        /// laser.
         /// </summary>
         private void nudTec1SetTemp_ValueChanged(object sender, EventArgs e)
         {
